@@ -1,0 +1,663 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+
+/// <summary>
+/// Fills the leaderboard panel for one of six levels. The local player's own rank and best time go
+/// into the three Your* texts, and the top five times become prefab rows under this object's
+/// transform.
+/// </summary>
+public class LeaderboardManager : MonoBehaviour
+{
+    public GameManager manager;
+    public GameObject playerEntryPrefab;
+    public Text YourPlayerName;
+    public Text YourPlayerRank;
+    public Text YourPlayerBestScore;
+
+    /// <summary>
+    /// Maps a username to ("time" or "rank" → value). It is never cleared, so names stored for one
+    /// level stay and are listed again when another level is shown. A name seen twice keeps only
+    /// its latest values.
+    /// </summary>
+    private Dictionary<string, Dictionary<string, float>> playerScores;
+    /// <summary>
+    /// These five fields are shared by every level's coroutine. Only one level's list should be
+    /// loading at a time, or names from two levels can mix.
+    /// </summary>
+    private string userOneUsername;
+    private string userTwoUsername;
+    private string userThreeUsername;
+    private string userFourUsername;
+    private string userFiveUsername;
+
+    /// <summary>
+    /// Starts the list coroutine and the own-entry coroutine side by side, and neither waits for
+    /// the other.
+    /// </summary>
+    public void ShowLevel1AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel1LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel1AllTimePlayerLeaderboardEntry());
+    }
+
+    public void ShowLevel2AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel2LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel2AllTimePlayerLeaderboardEntry());
+    }
+
+    public void ShowLevel3AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel3LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel3AllTimePlayerLeaderboardEntry());
+    }
+
+    public void ShowLevel4AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel4LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel4AllTimePlayerLeaderboardEntry());
+    }
+
+    public void ShowLevel5AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel5LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel5AllTimePlayerLeaderboardEntry());
+    }
+
+    public void ShowLevel6AllTimeLeaderboard()
+    {
+        StartCoroutine(ShowLevel6LeaderboardIngameAllTime());
+        StartCoroutine(ShowLevel6AllTimePlayerLeaderboardEntry());
+    }
+
+    /// <summary>
+    /// Uses a player-centered query with one row because only data.PlayerScore is read, not the row
+    /// list.
+    /// </summary>
+    public IEnumerator ShowLevel1AllTimePlayerLeaderboardEntry()
+    {
+        yield return new WaitForSeconds(1f);
+        PlayGamesPlatform.Instance.LoadScores("LEVEL1_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+            YourPlayerRank.text = data.PlayerScore.rank.ToString();
+            YourPlayerName.text = Social.localUser.userName;
+            // Raw values are divided by 1000 and shown with three decimals, so 12345 becomes
+            // "12.345 seconds".
+            YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+        });
+    }
+
+    /// <summary>
+    /// Runs three steps spaced by one-second waits: load the top players' names, load the top five
+    /// scores, then rebuild the rows. The callbacks are not awaited, so each step reads whatever
+    /// the previous callback has written by the time its wait ends.
+    /// </summary>
+    public IEnumerator ShowLevel1LeaderboardIngameAllTime()
+    {
+        yield return new WaitForSeconds(1f);
+        Social.LoadScores("LEVEL1_LEADERBOARD_ID", scores => {
+            List<string> userIds = new List<string>();
+            foreach (IScore score in scores)
+            {
+                userIds.Add(score.userID);
+            }
+            // Distinct drops repeated ids so each profile is requested once.
+            Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+            {
+                // Needs at least five profiles. With fewer, indexing throws inside the callback
+                // and the username fields keep the names from the previous load.
+                var userOne = userProfiles[0];
+                userOneUsername = userOne.userName;
+                var userTwo = userProfiles[1];
+                userTwoUsername = userTwo.userName;
+                var userThree = userProfiles[2];
+                userThreeUsername = userThree.userName;
+                var userFour = userProfiles[3];
+                userFourUsername = userFour.userName;
+                var userFive = userProfiles[4];
+                userFiveUsername = userFive.userName;
+            });
+        });
+        // Gives LoadUsers a second to set the username fields, which are used as dictionary keys
+        // below. If they are still null, SetScore throws on the key lookup.
+        yield return new WaitForSeconds(1f);
+
+        // Fetches the five best all-time entries. Scores[0] to Scores[4] must all exist, so a
+        // board with fewer than five entries throws here.
+        PlayGamesPlatform.Instance.LoadScores("LEVEL1_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+            LeaderboardTimeSpan.AllTime, (data) =>
+            {
+                // Names and scores are paired by position, so profile i must belong to score i for
+                // a time to appear under the right name. The rank is stored as a float beside the
+                // time.
+                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+                SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+                SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+            });
+        // Gives the score callback a second to fill playerScores before the rows are built from
+        // it.
+        yield return new WaitForSeconds(1f);
+
+        // Delete all others
+        while (transform.childCount > 0)
+        {
+            var gameObject = transform.GetChild(0);
+            // Destroy only takes effect at the end of the frame, so the child is detached first.
+            // Otherwise childCount would not drop and this loop would never end.
+            gameObject.SetParent(null);
+            Destroy(gameObject.gameObject);
+        }
+
+        // Sorts by ascending time so the fastest player comes first. A name with no "time" entry
+        // reads as 0 and sorts to the top.
+        var names = GetPlayerNames("time");
+        foreach (var name in names)
+        {
+            var playerEntry = Instantiate(playerEntryPrefab);
+
+            playerEntry.transform.SetParent(transform);
+
+            // The prefab must have children named LeaderboardRank, LeaderboardName and
+            // LeaderboardScores, because Find returns null for a missing name.
+            playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+            playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+            // The stored time is already in seconds, so only the three-decimal format is applied
+            // here.
+            playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+        }
+    }
+
+    public IEnumerator ShowLevel2AllTimePlayerLeaderboardEntry()
+    {
+        yield return new WaitForSeconds(1f);
+        PlayGamesPlatform.Instance.LoadScores("LEVEL2_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+            YourPlayerRank.text = data.PlayerScore.rank.ToString();
+            YourPlayerName.text = Social.localUser.userName;
+            YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+        });
+    }
+
+    /// <summary>
+    /// Same three timed steps as level 1, against the level 2 board.
+    /// </summary>
+    public IEnumerator ShowLevel2LeaderboardIngameAllTime()
+    {
+        yield return new WaitForSeconds(1f);
+        Social.LoadScores("LEVEL2_LEADERBOARD_ID", scores => {
+            List<string> userIds = new List<string>();
+            foreach (IScore score in scores)
+            {
+                userIds.Add(score.userID);
+            }
+            Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+            {
+                var userOne = userProfiles[0];
+                userOneUsername = userOne.userName;
+                var userTwo = userProfiles[1];
+                userTwoUsername = userTwo.userName;
+                var userThree = userProfiles[2];
+                userThreeUsername = userThree.userName;
+                var userFour = userProfiles[3];
+                userFourUsername = userFour.userName;
+                var userFive = userProfiles[4];
+                userFiveUsername = userFive.userName;
+            });
+        });
+        
+        yield return new WaitForSeconds(1f);
+
+        PlayGamesPlatform.Instance.LoadScores("LEVEL2_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+            LeaderboardTimeSpan.AllTime, (data) =>
+            {
+                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+                SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+                SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+            });
+        yield return new WaitForSeconds(1f);
+
+        // Delete all others
+        while (transform.childCount > 0)
+        {
+            var gameObject = transform.GetChild(0);
+            gameObject.SetParent(null);
+            Destroy(gameObject.gameObject);
+        }
+
+        var names = GetPlayerNames("time");
+        foreach (var name in names)
+        {
+            var playerEntry = Instantiate(playerEntryPrefab);
+
+            playerEntry.transform.SetParent(transform);
+
+            playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+            playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+            playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+        }
+    }
+
+    public IEnumerator ShowLevel3AllTimePlayerLeaderboardEntry()
+    {
+        yield return new WaitForSeconds(1f);
+        PlayGamesPlatform.Instance.LoadScores("LEVEL3_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+            YourPlayerRank.text = data.PlayerScore.rank.ToString();
+            YourPlayerName.text = Social.localUser.userName;
+            YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+        });
+    }
+
+    /// <summary>
+    /// Same three timed steps as level 1, against the level 3 board.
+    /// </summary>
+    public IEnumerator ShowLevel3LeaderboardIngameAllTime()
+    {
+        yield return new WaitForSeconds(1f);
+        Social.LoadScores("LEVEL3_LEADERBOARD_ID", scores => {
+            List<string> userIds = new List<string>();
+            foreach (IScore score in scores)
+            {
+                userIds.Add(score.userID);
+            }
+            Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+            {
+                var userOne = userProfiles[0];
+                userOneUsername = userOne.userName;
+                var userTwo = userProfiles[1];
+                userTwoUsername = userTwo.userName;
+                var userThree = userProfiles[2];
+                userThreeUsername = userThree.userName;
+                var userFour = userProfiles[3];
+                userFourUsername = userFour.userName;
+                var userFive = userProfiles[4];
+                userFiveUsername = userFive.userName;
+            });
+        });
+        
+        yield return new WaitForSeconds(1f);
+
+        PlayGamesPlatform.Instance.LoadScores("LEVEL3_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+            LeaderboardTimeSpan.AllTime, (data) =>
+            {
+                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+                SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+                SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+            });
+        yield return new WaitForSeconds(1f);
+
+        // Delete all others
+        while (transform.childCount > 0)
+        {
+            var gameObject = transform.GetChild(0);
+            gameObject.SetParent(null);
+            Destroy(gameObject.gameObject);
+        }
+
+        var names = GetPlayerNames("time");
+        foreach (var name in names)
+        {
+            var playerEntry = Instantiate(playerEntryPrefab);
+
+            playerEntry.transform.SetParent(transform);
+
+            playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+            playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+            playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+        }
+    }
+    public IEnumerator ShowLevel4AllTimePlayerLeaderboardEntry()
+    {
+        yield return new WaitForSeconds(1f);
+        PlayGamesPlatform.Instance.LoadScores("LEVEL4_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+            YourPlayerRank.text = data.PlayerScore.rank.ToString();
+            YourPlayerName.text = Social.localUser.userName;
+            YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+        });
+    }
+
+    /// <summary>
+    /// Same three timed steps as level 1, against the level 4 board. The rebuild sits inside a
+    /// plain block, which does not change its order.
+    /// </summary>
+    public IEnumerator ShowLevel4LeaderboardIngameAllTime()
+    {
+        yield return new WaitForSeconds(1f);
+        Social.LoadScores("LEVEL4_LEADERBOARD_ID", scores => {
+            List<string> userIds = new List<string>();
+            foreach (IScore score in scores)
+            {
+                userIds.Add(score.userID);
+            }
+            Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+            {
+                var userOne = userProfiles[0];
+                userOneUsername = userOne.userName;
+                var userTwo = userProfiles[1];
+                userTwoUsername = userTwo.userName;
+                var userThree = userProfiles[2];
+                userThreeUsername = userThree.userName;
+                var userFour = userProfiles[3];
+                userFourUsername = userFour.userName;
+                var userFive = userProfiles[4];
+                userFiveUsername = userFive.userName;
+            });
+        });
+        
+        yield return new WaitForSeconds(1f);
+
+        PlayGamesPlatform.Instance.LoadScores("LEVEL4_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+            LeaderboardTimeSpan.AllTime, (data) =>
+            {
+                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+                SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+                SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+            });
+        {
+            yield return new WaitForSeconds(1f);
+
+            // Delete all others
+            while (transform.childCount > 0)
+            {
+                var gameObject = transform.GetChild(0);
+                gameObject.SetParent(null);
+                Destroy(gameObject.gameObject);
+            }
+
+            var names = GetPlayerNames("time");
+            foreach (var name in names)
+            {
+                var playerEntry = Instantiate(playerEntryPrefab);
+
+                playerEntry.transform.SetParent(transform);
+
+                playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+                playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+                playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+            }
+        }
+    }
+
+public IEnumerator ShowLevel5AllTimePlayerLeaderboardEntry()
+{
+yield return new WaitForSeconds(1f);
+PlayGamesPlatform.Instance.LoadScores("LEVEL5_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+YourPlayerRank.text = data.PlayerScore.rank.ToString();
+YourPlayerName.text = Social.localUser.userName;
+YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+});
+}
+
+/// <summary>
+/// Same three timed steps as level 1, against the level 5 board.
+/// </summary>
+public IEnumerator ShowLevel5LeaderboardIngameAllTime()
+{
+yield return new WaitForSeconds(1f);
+Social.LoadScores("LEVEL5_LEADERBOARD_ID", scores => {
+List<string> userIds = new List<string>();
+foreach (IScore score in scores)
+{
+userIds.Add(score.userID);
+}
+Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+{
+var userOne = userProfiles[0];
+userOneUsername = userOne.userName;
+var userTwo = userProfiles[1];
+userTwoUsername = userTwo.userName;
+var userThree = userProfiles[2];
+userThreeUsername = userThree.userName;
+var userFour = userProfiles[3];
+userFourUsername = userFour.userName;
+var userFive = userProfiles[4];
+userFiveUsername = userFive.userName;
+});
+});
+        
+yield return new WaitForSeconds(1f);
+
+PlayGamesPlatform.Instance.LoadScores("LEVEL5_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+LeaderboardTimeSpan.AllTime, (data) =>
+{
+SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+});
+yield return new WaitForSeconds(1f);
+
+// Delete all others
+while (transform.childCount > 0)
+{
+var gameObject = transform.GetChild(0);
+gameObject.SetParent(null);
+Destroy(gameObject.gameObject);
+}
+
+var names = GetPlayerNames("time");
+foreach (var name in names)
+{
+var playerEntry = Instantiate(playerEntryPrefab);
+
+playerEntry.transform.SetParent(transform);
+
+playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+}
+}
+
+public IEnumerator ShowLevel6AllTimePlayerLeaderboardEntry()
+{
+yield return new WaitForSeconds(1f);
+PlayGamesPlatform.Instance.LoadScores("LEVEL6_LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (data) => {
+YourPlayerRank.text = data.PlayerScore.rank.ToString();
+YourPlayerName.text = Social.localUser.userName;
+YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " seconds";
+});
+}
+
+/// <summary>
+/// Same three timed steps as level 1, against the level 6 board.
+/// </summary>
+public IEnumerator ShowLevel6LeaderboardIngameAllTime()
+{
+yield return new WaitForSeconds(1f);
+Social.LoadScores("LEVEL6_LEADERBOARD_ID", scores => {
+List<string> userIds = new List<string>();
+foreach (IScore score in scores)
+{
+userIds.Add(score.userID);
+}
+Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
+{
+var userOne = userProfiles[0];
+userOneUsername = userOne.userName;
+var userTwo = userProfiles[1];
+userTwoUsername = userTwo.userName;
+var userThree = userProfiles[2];
+userThreeUsername = userThree.userName;
+var userFour = userProfiles[3];
+userFourUsername = userFour.userName;
+var userFive = userProfiles[4];
+userFiveUsername = userFive.userName;
+});
+});
+        
+yield return new WaitForSeconds(1f);
+
+PlayGamesPlatform.Instance.LoadScores("LEVEL6_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
+LeaderboardTimeSpan.AllTime, (data) =>
+{
+SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
+SetScore(userOneUsername, "rank", data.Scores[0].rank);
+
+SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
+SetScore(userTwoUsername, "rank", data.Scores[1].rank);
+
+SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
+SetScore(userThreeUsername, "rank", data.Scores[2].rank);
+
+SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
+SetScore(userFourUsername, "rank", data.Scores[3].rank);
+
+SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
+SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+});
+yield return new WaitForSeconds(1f);
+
+// Delete all others
+while (transform.childCount > 0)
+{
+var gameObject = transform.GetChild(0);
+gameObject.SetParent(null);
+Destroy(gameObject.gameObject);
+}
+
+var names = GetPlayerNames("time");
+foreach (var name in names)
+{
+var playerEntry = Instantiate(playerEntryPrefab);
+
+playerEntry.transform.SetParent(transform);
+
+playerEntry.transform.Find("LeaderboardRank").GetComponent<Text>().text = GetScore(name, "rank").ToString();
+playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
+playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
+}
+}
+
+    /// <summary>
+    /// Used to check if the dictionary is there
+    /// </summary>
+    private void Init()
+    {
+        // Every accessor calls this first, so the dictionary is created on first use and never
+        // replaced afterwards.
+        if (playerScores != null)
+        {
+            return;
+        }
+
+        playerScores =
+            new Dictionary<string, Dictionary<string, float>>();
+    }
+
+    /// <summary>
+    /// Returns 0 for an unknown name or score type instead of throwing, so a missing value cannot
+    /// be told apart from a stored 0.
+    /// </summary>
+    public float GetScore(string username, string scoreType)
+    {
+        Init();
+
+        if (!playerScores.ContainsKey(username))
+        {
+            return 0;
+        }
+
+        if (!playerScores[username].ContainsKey(scoreType))
+        {
+            return 0;
+        }
+
+        return playerScores[username][scoreType];
+    }
+
+    /// <summary>
+    /// Creates the inner dictionary on a name's first use and overwrites any earlier value of the
+    /// same type.
+    /// </summary>
+    public void SetScore(string username, string scoreType, float value)
+    {
+        Init();
+
+        if (!playerScores.ContainsKey(username))
+        {
+            playerScores[username] = new Dictionary<string, float>();
+        }
+
+        playerScores[username][scoreType] = value;
+    }
+
+    /// <summary>
+    /// This returns only the player names
+    /// </summary>
+    public string[] GetPlayerNames()
+    {
+        Init();
+
+        // Names come back in the dictionary's key order, not sorted by any score.
+        return playerScores.Keys.ToArray();
+    }
+
+    /// <summary>
+    /// This gets only player names with a type of score, and returns them in order
+    /// </summary>
+    public string[] GetPlayerNames(string sortingScoreType)
+    {
+        Init();
+
+        // Sorts by GetScore, so names lacking this score type count as 0 and come first. OrderBy
+        // is stable, so ties keep the dictionary's key order.
+        return playerScores.Keys.OrderBy(n => GetScore(n, sortingScoreType)).ToArray();
+    }
+}
