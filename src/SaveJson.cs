@@ -13,6 +13,149 @@ using UnityEngine;
 
 public partial class SaveJson : MonoBehaviour
 {
+    [Header("References to scripts")]
+    public LoadJson loadJson;
+    public PlaneSelection planeSelection;
+    public ModificationPanels modificationPanels;
+
+    [Header("Player and planes")]
+    public Character player;
+    public Character SPP;
+    public Character P47;
+    public Character F16;
+    public Character JET;
+
+    [Header("Stage upgrade prices")]
+    public float SPPFirstStageUpgradePrice = 500f;
+    public float SPPSecondStageUpgradePrice = 1000f;
+    public float SPPThirdStageUpgradePrice = 2000f;
+    public float SPPForthStageUpgradePrice = 3500f;
+    public float SPPFifthStageUpgradePrice = 5500f;
+
+    public float P47FirstStageUpgradePrice = 2000f;
+    public float P47SecondStageUpgradePrice = 3500f;
+    public float P47ThirdStageUpgradePrice = 5500f;
+    public float P47ForthStageUpgradePrice = 10000f;
+    public float P47FifthStageUpgradePrice = 17000f;
+
+    public float F16FirstStageUpgradePrice = 5500f;
+    public float F16SecondStageUpgradePrice = 10000f;
+    public float F16ThirdStageUpgradePrice = 17000f;
+    public float F16ForthStageUpgradePrice = 25000f;
+    public float F16FifthStageUpgradePrice = 40000f;
+
+    public float JETFirstStageUpgradePrice = 17000f;
+    public float JETSecondStageUpgradePrice = 25000f;
+    public float JETThirdStageUpgradePrice = 40000f;
+    public float JETForthStageUpgradePrice = 60000f;
+    public float JETFifthStageUpgradePrice = 100000f;
+
+    [Header("Buy panels")]
+    public GameObject Tint;
+    public GameObject colorBuyPanel;
+
+    public GameObject speedStage1BuyPanel;
+    public GameObject speedStage2BuyPanel;
+    public GameObject speedStage3BuyPanel;
+    public GameObject speedStage4BuyPanel;
+    public GameObject speedStage5BuyPanel;
+
+    public GameObject handlingStage1BuyPanel;
+    public GameObject handlingStage2BuyPanel;
+    public GameObject handlingStage3BuyPanel;
+    public GameObject handlingStage4BuyPanel;
+    public GameObject handlingStage5BuyPanel;
+
+    public GameObject boostPowerStage1BuyPanel;
+    public GameObject boostPowerStage2BuyPanel;
+    public GameObject boostPowerStage3BuyPanel;
+    public GameObject boostPowerStage4BuyPanel;
+    public GameObject boostPowerStage5BuyPanel;
+
+    public GameObject AccelerationStage1BuyPanel;
+    public GameObject AccelerationStage2BuyPanel;
+    public GameObject AccelerationStage3BuyPanel;
+    public GameObject AccelerationStage4BuyPanel;
+    public GameObject AccelerationStage5BuyPanel;
+
+    [Header("Purchase buttons")]
+    public UnityEngine.UI.Button SpeedPurchaseButton;
+    public UnityEngine.UI.Button HandlingPurchaseButton;
+    public UnityEngine.UI.Button BoostPowerPurchaseButton;
+    public UnityEngine.UI.Button AccelerationPurchaseButton;
+
+    [Header("Upgrades available icon")]
+    public UnityEngine.UI.Image UpgradesAvailableIcon;
+
+    [Header("Stage step and price labels")]
+    public UnityEngine.UI.Text Stage1SpeedButtonText;
+    public UnityEngine.UI.Text Stage2SpeedButtonText;
+    public UnityEngine.UI.Text Stage3SpeedButtonText;
+    public UnityEngine.UI.Text Stage4SpeedButtonText;
+    public UnityEngine.UI.Text Stage5SpeedButtonText;
+    public UnityEngine.UI.Text Stage1SpeedCostButtonText;
+    public UnityEngine.UI.Text Stage2SpeedCostButtonText;
+    public UnityEngine.UI.Text Stage3SpeedCostButtonText;
+    public UnityEngine.UI.Text Stage4SpeedCostButtonText;
+    public UnityEngine.UI.Text Stage5SpeedCostButtonText;
+
+    public UnityEngine.UI.Text Stage1HandlingButtonText;
+    public UnityEngine.UI.Text Stage2HandlingButtonText;
+    public UnityEngine.UI.Text Stage3HandlingButtonText;
+    public UnityEngine.UI.Text Stage4HandlingButtonText;
+    public UnityEngine.UI.Text Stage5HandlingButtonText;
+    public UnityEngine.UI.Text Stage1HandlingCostButtonText;
+    public UnityEngine.UI.Text Stage2HandlingCostButtonText;
+    public UnityEngine.UI.Text Stage3HandlingCostButtonText;
+    public UnityEngine.UI.Text Stage4HandlingCostButtonText;
+    public UnityEngine.UI.Text Stage5HandlingCostButtonText;
+
+    public UnityEngine.UI.Text Stage1BoostPowerButtonText;
+    public UnityEngine.UI.Text Stage2BoostPowerButtonText;
+    public UnityEngine.UI.Text Stage3BoostPowerButtonText;
+    public UnityEngine.UI.Text Stage4BoostPowerButtonText;
+    public UnityEngine.UI.Text Stage5BoostPowerButtonText;
+    public UnityEngine.UI.Text Stage1BoostPowerCostButtonText;
+    public UnityEngine.UI.Text Stage2BoostPowerCostButtonText;
+    public UnityEngine.UI.Text Stage3BoostPowerCostButtonText;
+    public UnityEngine.UI.Text Stage4BoostPowerCostButtonText;
+    public UnityEngine.UI.Text Stage5BoostPowerCostButtonText;
+
+    public UnityEngine.UI.Text Stage1AccelerationButtonText;
+    public UnityEngine.UI.Text Stage2AccelerationButtonText;
+    public UnityEngine.UI.Text Stage3AccelerationButtonText;
+    public UnityEngine.UI.Text Stage4AccelerationButtonText;
+    public UnityEngine.UI.Text Stage5AccelerationButtonText;
+    public UnityEngine.UI.Text Stage1AccelerationCostButtonText;
+    public UnityEngine.UI.Text Stage2AccelerationCostButtonText;
+    public UnityEngine.UI.Text Stage3AccelerationCostButtonText;
+    public UnityEngine.UI.Text Stage4AccelerationCostButtonText;
+    public UnityEngine.UI.Text Stage5AccelerationCostButtonText;
+
+    [Header("Stage outlines")]
+    public UnityEngine.UI.Image Stage1SpeedOutline;
+    public UnityEngine.UI.Image Stage2SpeedOutline;
+    public UnityEngine.UI.Image Stage3SpeedOutline;
+    public UnityEngine.UI.Image Stage4SpeedOutline;
+    public UnityEngine.UI.Image Stage5SpeedOutline;
+
+    public GameObject Stage1HandlingOutline;
+    public GameObject Stage2HandlingOutline;
+    public GameObject Stage3HandlingOutline;
+    public GameObject Stage4HandlingOutline;
+    public GameObject Stage5HandlingOutline;
+
+    public GameObject Stage1BoostPowerOutline;
+    public GameObject Stage2BoostPowerOutline;
+    public GameObject Stage3BoostPowerOutline;
+    public GameObject Stage4BoostPowerOutline;
+    public GameObject Stage5BoostPowerOutline;
+
+    public GameObject Stage1AccelerationOutline;
+    public GameObject Stage2AccelerationOutline;
+    public GameObject Stage3AccelerationOutline;
+    public GameObject Stage4AccelerationOutline;
+    public GameObject Stage5AccelerationOutline;
 
     /// <summary>
     /// Rebuilds the panel's colours from the current data rather than from what changed, so running
