@@ -12,6 +12,8 @@ public static partial class Scenes
     public static void Register()
     {
         SceneManager.Register(0, "PlaneSelection", Hangar, HangarHidden);
+        RegisterLevels();
+        RegisterOnline();
     }
 
     /// <summary>Makes a scene object with these components, under a parent or at the root.</summary>
@@ -80,5 +82,19 @@ public static partial class Scenes
         Make("couldNotLoginText", null, typeof(Text));
         foreach (string stat in new[] { "Handling", "BoostPower", "Acceleration" })
             for (int stage = 1; stage <= 5; stage++) Make("Stage" + stage + stat + "Outline", null, typeof(Image));
+        HangarShop();
+        HangarLevelSelect();
+        HangarRewards();
+        HangarPlayGames();
+        HangarOptions();
     }
+
+    // Each part of the hangar that needs more than the scripts' own objects adds it in its own file.
+    static partial void RegisterLevels();
+    static partial void RegisterOnline();
+    static partial void HangarShop();
+    static partial void HangarLevelSelect();
+    static partial void HangarRewards();
+    static partial void HangarPlayGames();
+    static partial void HangarOptions();
 }
