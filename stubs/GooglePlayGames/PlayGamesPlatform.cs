@@ -7,7 +7,8 @@
 // "id" is the user id, "name" the user name, "value" the race time in milliseconds (a long; lower
 // is better, one row per user, ranks 1, 2, ... from the fastest). The file is read on every load
 // and written by ReportScore; a missing file is an empty set of boards. Loads and reports need a
-// signed-in user. Callbacks run at once.
+// signed-in user. Callbacks run at once; an exception thrown in one is logged and the caller goes
+// on, as when the service answers later on the game's thread.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,11 +39,14 @@ namespace GooglePlayGames
 
         public ILocalUser localUser { get { return user; } }
 
-        /// <summary>Every row of the board, fastest first.</summary>
+        /// <summary>The most rows one load returns.</summary>
+        const int MaxResults = 25;
+
+        /// <summary>Up to MaxResults rows of the board around the player's row, in rank order.</summary>
         public void LoadScores(string leaderboardID, Action<IScore[]> callback)
         {
-            IScore[] scores = user.authenticated ? Ranked(leaderboardID) : new IScore[0];
-            if (callback != null) callback(scores);
+            LoadScores(leaderboardID, LeaderboardStart.PlayerCentered, MaxResults, LeaderboardCollection.Public,
+                LeaderboardTimeSpan.AllTime, data => Answer(callback, data.Scores));
         }
 
         /// <summary>
@@ -63,7 +67,7 @@ namespace GooglePlayGames
                 data.Scores = ranked.Skip(first).Take(Math.Max(0, rowCount)).ToArray();
                 data.PlayerScore = mine >= 0 ? ranked[mine] : null;
             }
-            if (callback != null) callback(data);
+            Answer(callback, data);
         }
 
         /// <summary>The profiles of the ids found on the boards (or the player's own), in the order asked.</summary>
@@ -83,7 +87,7 @@ namespace GooglePlayGames
                     else if (id != null && names.ContainsKey(id)) found.Add(new Profile(id, names[id]));
                 }
             }
-            if (callback != null) callback(found.ToArray());
+            Answer(callback, found.ToArray());
         }
 
         /// <summary>Adds the player's time to the board, keeping only the player's lowest.</summary>
@@ -91,7 +95,7 @@ namespace GooglePlayGames
         {
             if (!user.authenticated)
             {
-                if (callback != null) callback(false);
+                Answer(callback, false);
                 return;
             }
             Dictionary<string, List<Row>> boards = ReadBoards();
@@ -105,7 +109,7 @@ namespace GooglePlayGames
             }
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath(), JsonSerializer.Serialize(boards, new JsonSerializerOptions { WriteIndented = true }));
-            if (callback != null) callback(true);
+            Answer(callback, true);
         }
 
         public void ShowAchievementsUI()
@@ -127,6 +131,14 @@ namespace GooglePlayGames
         {
             if (user.authenticated) Debug.Log("Play Games: " + what + " opened");
             else Debug.Log("Play Games: " + what + " not opened, not signed in");
+        }
+
+        /// <summary>Runs a callback; what it throws is logged, as Unity logs it.</summary>
+        static void Answer<T>(Action<T> callback, T result)
+        {
+            if (callback == null) return;
+            try { callback(result); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         static string FilePath()
@@ -205,7 +217,7 @@ namespace GooglePlayGames
                 id = authenticated ? "id_" + name : "";
                 image = authenticated ? new Texture2D(96, 96) { name = name } : null;
                 Debug.Log(authenticated ? "Play Games: signed in as " + name : "Play Games: sign-in failed");
-                if (callback != null) callback(authenticated);
+                Answer(callback, authenticated);
             }
         }
     }
