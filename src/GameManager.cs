@@ -1074,6 +1074,21 @@ public class GameManager : MonoBehaviour {
                 totalRewardInt = (positionRewardInt + starRewardInt);
                 saveJson.player.Total += totalRewardInt;
             }
+            else if(levelSetter.SetCh2L1 == true)
+            {
+                positionRewardInt = 700;
+
+                if(loadJson.isCh2L1ObjectiveDone == false)
+                {
+                    saveJson.player.isCh2L1ObjectiveDone = true;
+                    saveJson.player.UnlockedCh2L2 = true;
+                    saveJson.player.Chapter2Stars += 1;
+                    starRewardInt = 1400;
+                }
+
+                totalRewardInt = (positionRewardInt + starRewardInt);
+                saveJson.player.Total += totalRewardInt;
+            }
             else if(levelSetter.SetCh2L2 == true)
             {
                 positionRewardInt = 800;
