@@ -28,8 +28,8 @@ public class LoadJson : MonoBehaviour
     public float F16AP;
     public float JETAP;
     /// <summary>
-    /// currentAP is neither read from the file, nor set in the no-save branch, nor copied to
-    /// saveJson. It keeps whatever the inspector holds.
+    /// currentAP is not saved: Load and SaveJson.SetStatsForAllPlanes set it to the chosen plane's
+    /// AP, which the level select compares with each level's suggested AP.
     /// </summary>
     public float currentAP;
 
@@ -862,5 +862,6 @@ public class LoadJson : MonoBehaviour
             BoughtJETStage4Acceleration = false;
             BoughtJETStage5Acceleration = false;
         }
+        currentAP = chosenPlaneJson == 1 ? P47AP : chosenPlaneJson == 2 ? F16AP : chosenPlaneJson == 3 ? JETAP : SPPAP;
     }
 }

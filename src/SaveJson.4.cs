@@ -577,6 +577,14 @@ public partial class SaveJson : MonoBehaviour
             JET.Acceleration = 50;
         if (player.BoughtJETStage5Acceleration == true)
             JET.Acceleration = 54;
+
+        // Each plane's AP is the sum of its four stats: 135, 175, 215 and 255 before upgrades.
+        player.SPPAP = SPP.speed + SPP.Handling + SPP.BoostPower + SPP.Acceleration;
+        player.P47AP = P47.speed + P47.Handling + P47.BoostPower + P47.Acceleration;
+        player.F16AP = F16.speed + F16.Handling + F16.BoostPower + F16.Acceleration;
+        player.JETAP = JET.speed + JET.Handling + JET.BoostPower + JET.Acceleration;
+        // The file is written before this rebuild, so the chosen plane's AP is also handed on here.
+        loadJson.currentAP = player.id == 1 ? player.P47AP : player.id == 2 ? player.F16AP : player.id == 3 ? player.JETAP : player.SPPAP;
     }
     /// <summary>
     /// Copies one plane's computed stats onto player. The plane is chosen by player.id, not by the

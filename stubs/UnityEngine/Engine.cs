@@ -34,7 +34,7 @@ namespace UnityEngine
         /// <summary>Forgets every object and resets time, input and the frame count (a fresh start for a test).</summary>
         public static void Reset()
         {
-            foreach (var g in objects) g.destroyed = true;
+            foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); tickers.Clear();
             building = false; QuitRequested = false;
             Time.Reset(); Input.Reset(); Physics.Reset(); Random.Reseed(); AudioSource.played.Clear();
