@@ -42,7 +42,7 @@ public class Host
             case "wait": Engine.Run(Num(args[0])); break;
             case "screen": Screen(); break;
             case "look": Look(string.Join(" ", args)); break;
-            case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), args[0], true)); Engine.Frame(); break;
+            case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), args[0], true)); break;
             case "axis": Joystick.Finger[args[0]] = Num(args[1]); Engine.Frame(); break;
             case "touch": Input.SetTouchCount(int.Parse(args[0])); Engine.Frame(); break;
             case "slide": Slide(args[0], Num(args[1])); Engine.Frame(); break;
@@ -53,6 +53,12 @@ public class Host
     }
 
     static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    /// <summary>Holds a key for two frames, so a fixed step (every 0.02 s, frames are 1/60 s) sees it too.</summary>
+    static void Key(KeyCode key)
+    {
+        for (int i = 0; i < 2; i++) { Input.PressKey(key); Engine.Frame(); }
+    }
 
     static GameObject Named(string name)
     {

@@ -19,18 +19,22 @@ public class SoundVolumeScript : MonoBehaviour
 
     void Awake()
     {
+        musicVolumeSlider.value = PlayerPrefs.GetFloat("musicVolume", 1f);
     }
 
     void Start()
     {
+        MusicVolumeChange();
     }
 
     public void MusicVolumeChange()
     {
+        musicSource.volume = musicVolumeSlider.value;
+        if (PlayerEngineSoundSource != null) PlayerEngineSoundSource.volume = musicVolumeSlider.value;
     }
 
     public void SaveVolumeChange()
     {
-
+        PlayerPrefs.SetFloat("musicVolume", musicVolumeSlider.value);
     }
 }
