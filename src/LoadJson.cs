@@ -227,9 +227,9 @@ public class LoadJson : MonoBehaviour
     }
 
     /// <summary>
-    /// This runs on every enable, not just the first. Load is not called again, so each re-enable
-    /// copies the values read in Awake back into saveJson.player. Any change made to
-    /// saveJson.player since then is overwritten by those older values.
+    /// This runs on every enable, not just the first. Load is not called here, so each re-enable
+    /// copies the values Load last read (in Awake or after a save) back into saveJson.player. Any
+    /// change made to saveJson.player since the last save is overwritten by those older values.
     /// </summary>
     private void OnEnable()
     {

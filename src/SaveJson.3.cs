@@ -42,8 +42,8 @@ public partial class SaveJson : MonoBehaviour {
 
 	/// <summary>
 	/// Repeats the price test from ActivateBuyColorPanel instead of relying on the panel having
-	/// been open. A call with too little gold therefore does nothing except the final Load. Only
-	/// the branch for the chosen index can match, because deducting gold never changes
+	/// been open. A call with too little gold therefore does nothing except the final Load. The
+	/// branches form one else-if chain, so only one can charge even when a Save reloads a new
 	/// chosenPlaneJson. For example, aircraft 3 with 4200 gold is left with 200, and Save is called
 	/// once. This method sets no purchase flag.
 	/// </summary>
@@ -54,17 +54,17 @@ public partial class SaveJson : MonoBehaviour {
 			Save ();
 		}
 
-		if (player.TotalGold >=1500 && loadJson.chosenPlaneJson == 1) {
+		else if (player.TotalGold >=1500 && loadJson.chosenPlaneJson == 1) {
 			player.TotalGold -= 1500;
 			Save ();
 		}
 
-		if (player.TotalGold >=2500 && loadJson.chosenPlaneJson == 2) {
+		else if (player.TotalGold >=2500 && loadJson.chosenPlaneJson == 2) {
 			player.TotalGold -= 2500;
 			Save ();
 		}
 
-		if (player.TotalGold >=4000 && loadJson.chosenPlaneJson == 3) {
+		else if (player.TotalGold >=4000 && loadJson.chosenPlaneJson == 3) {
 			player.TotalGold -= 4000;
 			Save ();
 		}
@@ -77,8 +77,9 @@ public partial class SaveJson : MonoBehaviour {
 	/// Picks at most one speed panel for the chosen aircraft. Each aircraft's else-if chain tests
 	/// stages 1 to 5 in order. The first stage that is both unbought and within loadJson.Total
 	/// opens its panel plus Tint. Funds are read from loadJson.Total, while the BuyStage methods
-	/// subtract from player.Total. For example, with stages 1 and 2 bought and stage 3 affordable,
-	/// speedStage3BuyPanel opens. With all five bought, or none affordable, nothing opens.
+	/// subtract from player.Total and their Save reloads it into loadJson. For example, with
+	/// stages 1 and 2 bought and stage 3 affordable, speedStage3BuyPanel opens. With all five
+	/// bought, or none affordable, nothing opens.
 	/// </summary>
 	public void ActivateBuySpeedPanel() {
 		// An unbought stage the player cannot afford does not end the chain. Testing moves on to

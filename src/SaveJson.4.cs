@@ -634,9 +634,9 @@ public partial class SaveJson : MonoBehaviour
         }
     }
     /// <summary>
-    /// Writes player to disk as JSON, replacing any earlier save. JsonUtility.ToJson writes the
-    /// serializable fields of player, including Total and every purchase flag that
-    /// SetStatsForAllPlanes reads.
+    /// Writes player to disk as JSON, replacing any earlier save, then reloads it into loadJson so
+    /// the shop reads what was just saved. JsonUtility.ToJson writes the serializable fields of
+    /// player, including Total and every purchase flag that SetStatsForAllPlanes reads.
     /// </summary>
     public void Save()
     {
@@ -659,6 +659,7 @@ public partial class SaveJson : MonoBehaviour
                 sw.Write(JsonUtility.ToJson(player));
             }
         }
+        loadJson.Load();
     }
 
 }
