@@ -42,6 +42,14 @@ public static partial class Scenes
         return label;
     }
 
+    /// <summary>A button with its caption in a child Text.</summary>
+    static GameObject Button(string name, Transform parent, string caption)
+    {
+        var button = UiButton(name, parent);
+        Label(name + "Caption", button.transform, caption);
+        return button;
+    }
+
     static GameObject Hidden(GameObject go)
     {
         go.SetActive(false);
@@ -105,7 +113,7 @@ public static partial class Scenes
         terrain.transform.localScale = new Vector3(100, 80, 100);
         var checkpoints = Make("CheckpointParent", null).transform;
         float side = index % 2 == 0 ? 1 : -1;
-        Vector3[] spots = { new Vector3(0, 60, 200 + 20 * index), new Vector3(side * 400, 65, 350 + 20 * index), new Vector3(0, 60, 600 + 20 * index), new Vector3(0, 60, 850 + 20 * index) };
+        Vector3[] spots = { new Vector3(0, 60, 200 + 20 * index), new Vector3(side * 600, 65, 350 + 20 * index), new Vector3(0, 60, 600 + 20 * index), new Vector3(0, 60, 850 + 20 * index) };
         manager.objects = new List<GameObject>();
         for (int k = 0; k < spots.Length; k++)
         {
@@ -155,7 +163,7 @@ public static partial class Scenes
         boost.go_accelerationButton = accelerate;
         boost.go_decelerationButton = brake;
         boost.AccelerationButtonTransform = accelerate.GetComponent<RectTransform>();
-        var pause = UiButton("PauseButton");
+        var pause = Button("PauseButton", null, "Pause");
         manager.go_pauseButton = pause;
         manager.pauseButton = pause.GetComponent<Button>();
         manager.pauseButtonImage = pause.GetComponent<Image>();
@@ -184,13 +192,13 @@ public static partial class Scenes
         foreach (string particles in new[] { "positionRewardPointsParticles", "objective1PointsParticles", "starRewardPointsParticles", "totalRewardPointsParticles", "timeParticles" })
             Hidden(Make(particles, win.transform, typeof(ParticleSystem)));
         Hidden(Make("go_SavingNotification", win.transform, typeof(Text))).GetComponent<Text>().text = "Saving...";
-        Hidden(UiButton("go_showLeaderboardButton", win.transform));
-        UiButton("LevelSelectButton", win.transform);
-        UiButton("RestartButton", win.transform);
+        Hidden(Button("go_showLeaderboardButton", win.transform, "Leaderboard"));
+        Button("LevelSelectButton", win.transform, "Levels");
+        Button("RestartButton", win.transform, "Restart");
         var lose = Hidden(Make("LosePanel", null, typeof(Image)));
         Label("LevelIndexLose", lose.transform);
-        UiButton("LossLevelSelectButton", lose.transform);
-        UiButton("LossRestartButton", lose.transform);
+        Button("LossLevelSelectButton", lose.transform, "Levels");
+        Button("LossRestartButton", lose.transform, "Restart");
 
         // The finish list's row, a prefab that LeaderboardScoreList copies under "UI".
         var entry = Make("PlayerEntry", null, typeof(SetSiblingScript));
