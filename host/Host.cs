@@ -139,7 +139,13 @@ public class Host
         if (button != null) s += button.interactable ? ", interactable" : ", not interactable";
         var slider = g.GetComponent<Slider>();
         if (slider != null) s += ", value " + slider.value.ToString(CultureInfo.InvariantCulture);
+        if (g.GetComponent<Camera>() != null || g.GetComponent<Rigidbody>() != null) s += ", at " + Place(g.transform.position) + " heading " + Place(g.transform.forward);
         print(s);
+    }
+
+    static string Place(Vector3 v)
+    {
+        return "(" + v.x.ToString("0.0", CultureInfo.InvariantCulture) + ", " + v.y.ToString("0.0", CultureInfo.InvariantCulture) + ", " + v.z.ToString("0.0", CultureInfo.InvariantCulture) + ")";
     }
 
     void Slide(string name, float value)

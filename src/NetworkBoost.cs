@@ -39,6 +39,8 @@ public class NetworkBoost : NetworkBehaviour
 		// Cached once, so the camera that is main at start stays the one this script moves.
 		cameraTransform = Camera.main.transform;
 
+        player = GetComponent<NetworkPlayer>();
+
         // The emission module is a handle into the particle system, so later writes to
         // BoostAvailable change the live emitter.
         BoostAvailable = BoostAvailableParticle.emission;

@@ -207,6 +207,8 @@ public class NetworkGameManager : NetworkBehaviour
         velocity.GetComponent<Text>().CrossFadeAlpha(0f, 0.01f, false);
         JoystickBorderImage.CrossFadeAlpha(0f, 0.01f, false);
         MobileJoystickImage.CrossFadeAlpha(0f, 0.01f, false);
+        // The race scene starts its countdown as soon as it is set up.
+        StartCountdownMethod();
     }
 
     /// <summary>
@@ -322,6 +324,28 @@ public class NetworkGameManager : NetworkBehaviour
         Tint.gameObject.SetActive(false);
     }
 
+    // The acceleration and brake buttons' press and release handlers; NetworkPlayer reads the
+    // flags every physics step.
+    public void AccelerationButtonPressed()
+    {
+        accelerationButtonDown = true;
+    }
+
+    public void AccelerationButtonReleased()
+    {
+        accelerationButtonDown = false;
+    }
+
+    public void DecelerationButtonPressed()
+    {
+        decelerationButtonDown = true;
+    }
+
+    public void DecelerationButtonReleased()
+    {
+        decelerationButtonDown = false;
+    }
+
     /// <summary>
     /// Called once per cleared checkpoint. The goal opens only when the remaining count is exactly
     /// zero. Further calls push the count below zero and deactivate the goal again.
@@ -337,6 +361,43 @@ public class NetworkGameManager : NetworkBehaviour
         else
         {
             Goal.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Sent by the host to both players when one of them reaches the goal: records the time as the
+    /// host's or the opponent's finish. This player waits until the other has finished too; then
+    /// the clock stops and the lower time wins.
+    /// </summary>
+    [ClientRpc]
+    public void RpcFinished(float finishTime, bool host)
+    {
+        if (host)
+        {
+            hostFinishTime = finishTime;
+            hostFinishedLevel = true;
+        }
+        else
+        {
+            opponentFinishTime = finishTime;
+            opponentFinishedLevel = true;
+        }
+        bothPlayersFinished = hostFinishedLevel && opponentFinishedLevel;
+        // The host's client plays the host; the other client plays the opponent.
+        bool finished = isServer ? hostFinishedLevel : opponentFinishedLevel;
+        WaitingForOtherPlayerToFinishPanel.SetActive(finished && !bothPlayersFinished);
+        if (bothPlayersFinished)
+        {
+            count = true;
+            isLevelDone = true;
+            if (isServer ? hostFinishTime < opponentFinishTime : opponentFinishTime < hostFinishTime)
+            {
+                WinLevel();
+            }
+            else
+            {
+                LoseLevel();
+            }
         }
     }
 

@@ -95,8 +95,9 @@ public class NetworkPlayer : NetworkBehaviour
         // down.
         rotationZ += (CrossPlatformInputManager.GetAxis("HorizontalJoy") * 2f);//joystick turning speed
 
-        // Each plane index has its own minimum speed and turn and pitch rates. The turn rate is in
-        // degrees per second; the pitch is a per-step angle scaled by stick deflection.
+        // Each plane index has its own minimum speed and turn and pitch rates, and the highest
+        // bought handling stage picks the rates. The turn rate is in degrees per second; the pitch
+        // is a per-step angle scaled by stick deflection.
         if (netManager.loadJson.chosenPlaneJson == 0)
         {
             // Zero is left alone so that countdown, death and start stay stopped. Any other value
@@ -107,25 +108,25 @@ public class NetworkPlayer : NetworkBehaviour
                 speed = 14f;
             }
 
-            if (!netManager.loadJson.BoughtSPPStage1Handling)
+            if (netManager.loadJson.BoughtSPPStage3Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 15f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.2f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
-            }
-            else if (netManager.loadJson.BoughtSPPStage1Handling)
-            {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 17f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.3f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
             else if (netManager.loadJson.BoughtSPPStage2Handling)
             {
                 transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 20f * Time.deltaTime);//joystick left/right turning power
                 transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.4f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
-            else if (netManager.loadJson.BoughtSPPStage3Handling)
+            else if (netManager.loadJson.BoughtSPPStage1Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 17f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.3f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+            }
+            else
+            {
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 15f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.2f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
         }
 
@@ -136,25 +137,25 @@ public class NetworkPlayer : NetworkBehaviour
                 speed = 24f;
             }
 
-            if (!netManager.loadJson.BoughtP47Stage1Handling)
+            if (netManager.loadJson.BoughtP47Stage3Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 17f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.3f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
-            }
-            else if (netManager.loadJson.BoughtP47Stage1Handling)
-            {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 20f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.4f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 26f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.6f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
             else if (netManager.loadJson.BoughtP47Stage2Handling)
             {
                 transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
                 transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
-            else if (netManager.loadJson.BoughtP47Stage3Handling)
+            else if (netManager.loadJson.BoughtP47Stage1Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 26f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.6f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 20f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.4f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+            }
+            else
+            {
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 17f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.3f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
         }
 
@@ -165,25 +166,25 @@ public class NetworkPlayer : NetworkBehaviour
                 speed = 34f;
             }
 
-            if (!netManager.loadJson.BoughtF16Stage1Handling)
+            if (netManager.loadJson.BoughtF16Stage3Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 20f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.4f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
-            }
-            else if (netManager.loadJson.BoughtF16Stage1Handling)
-            {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 29f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.7f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
             else if (netManager.loadJson.BoughtF16Stage2Handling)
             {
                 transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 26f * Time.deltaTime);//joystick left/right turning power
                 transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.6f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
-            else if (netManager.loadJson.BoughtF16Stage3Handling)
+            else if (netManager.loadJson.BoughtF16Stage1Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 29f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.7f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+            }
+            else
+            {
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 20f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.4f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
         }
 
@@ -194,25 +195,25 @@ public class NetworkPlayer : NetworkBehaviour
                 speed = 44f;
             }
 
-            if (!netManager.loadJson.BoughtJETStage1Handling)
+            if (netManager.loadJson.BoughtJETStage3Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
-            }
-            else if (netManager.loadJson.BoughtJETStage1Handling)
-            {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 26f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.6f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 32f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.8f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
             else if (netManager.loadJson.BoughtJETStage2Handling)
             {
                 transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 29f * Time.deltaTime);//joystick left/right turning power
                 transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.7f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
-            else if (netManager.loadJson.BoughtJETStage3Handling)
+            else if (netManager.loadJson.BoughtJETStage1Handling)
             {
-                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 32f * Time.deltaTime);//joystick left/right turning power
-                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.8f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 26f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.6f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
+            }
+            else
+            {
+                transform.RotateAround(transform.position, Vector3.up, CrossPlatformInputManager.GetAxis("HorizontalJoy") * 23f * Time.deltaTime);//joystick left/right turning power
+                transform.Rotate(-CrossPlatformInputManager.GetAxis("VerticalJoy") * 0.5f, 0, -CrossPlatformInputManager.GetAxis("HorizontalJoy"));//joystick up/down plane pitch
             }
         }
 
@@ -406,21 +407,22 @@ public class NetworkPlayer : NetworkBehaviour
 
                 netManager.AccelerationParticleEmissionModule.enabled = true;
 
-                // Boost adds speed per second by plane and upgrade. The JET base rate of 3 over a
+                // Boost adds speed per second by plane and its highest bought boost power stage
+                // (stage 3 is tested first). The JET base rate of 3 over a
                 // full 4.5 s gauge adds 13.5 speed, shown as 67.5.
                 if (netManager.loadJson.chosenPlaneJson == 0)// SPP
                 {
-                    if (netManager.loadJson.BoughtSPPStage1BoostPower)
+                    if (netManager.loadJson.BoughtSPPStage3BoostPower)
                     {
-                        speed += 1f * Time.deltaTime;
+                        speed += 1.7f * Time.deltaTime;
                     }
                     else if (netManager.loadJson.BoughtSPPStage2BoostPower)
                     {
                         speed += 1.3f * Time.deltaTime;
                     }
-                    else if (netManager.loadJson.BoughtSPPStage3BoostPower)
+                    else if (netManager.loadJson.BoughtSPPStage1BoostPower)
                     {
-                        speed += 1.7f * Time.deltaTime;
+                        speed += 1f * Time.deltaTime;
                     }
                     else
                     {
@@ -429,17 +431,17 @@ public class NetworkPlayer : NetworkBehaviour
                 }
                 else if (netManager.loadJson.chosenPlaneJson == 1)// P47
                 {
-                    if (netManager.loadJson.BoughtP47Stage1BoostPower)
+                    if (netManager.loadJson.BoughtP47Stage3BoostPower)
                     {
-                        speed += 1.5f * Time.deltaTime;
+                        speed += 2.3f * Time.deltaTime;
                     }
                     else if (netManager.loadJson.BoughtP47Stage2BoostPower)
                     {
                         speed += 1.8f * Time.deltaTime;
                     }
-                    else if (netManager.loadJson.BoughtP47Stage3BoostPower)
+                    else if (netManager.loadJson.BoughtP47Stage1BoostPower)
                     {
-                        speed += 2.3f * Time.deltaTime;
+                        speed += 1.5f * Time.deltaTime;
                     }
                     else
                     {
@@ -448,17 +450,17 @@ public class NetworkPlayer : NetworkBehaviour
                 }
                 else if (netManager.loadJson.chosenPlaneJson == 2)// F16
                 {
-                    if (netManager.loadJson.BoughtF16Stage1BoostPower)
+                    if (netManager.loadJson.BoughtF16Stage3BoostPower)
                     {
-                        speed += 2.3f * Time.deltaTime;
+                        speed += 3.2f * Time.deltaTime;
                     }
                     else if (netManager.loadJson.BoughtF16Stage2BoostPower)
                     {
                         speed += 2.7f * Time.deltaTime;
                     }
-                    else if (netManager.loadJson.BoughtF16Stage3BoostPower)
+                    else if (netManager.loadJson.BoughtF16Stage1BoostPower)
                     {
-                        speed += 3.2f * Time.deltaTime;
+                        speed += 2.3f * Time.deltaTime;
                     }
                     else
                     {
@@ -467,17 +469,17 @@ public class NetworkPlayer : NetworkBehaviour
                 }
                 else if (netManager.loadJson.chosenPlaneJson == 3)// JET
                 {
-                    if (netManager.loadJson.BoughtJETStage1BoostPower)
+                    if (netManager.loadJson.BoughtJETStage3BoostPower)
                     {
-                        speed += 3.3f * Time.deltaTime;
+                        speed += 4.2f * Time.deltaTime;
                     }
                     else if (netManager.loadJson.BoughtJETStage2BoostPower)
                     {
                         speed += 3.7f * Time.deltaTime;
                     }
-                    else if (netManager.loadJson.BoughtJETStage3BoostPower)
+                    else if (netManager.loadJson.BoughtJETStage1BoostPower)
                     {
-                        speed += 4.2f * Time.deltaTime;
+                        speed += 3.3f * Time.deltaTime;
                     }
                     else
                     {
@@ -530,7 +532,8 @@ public class NetworkPlayer : NetworkBehaviour
 
     /// <summary>
     /// This runs only on the local player's object. The checkpoint is destroyed after counting, so
-    /// passing through it again cannot count it twice.
+    /// passing through it again cannot count it twice. The goal sends this player's time to the
+    /// host.
     /// </summary>
     public void OnTriggerEnter(Collider other)
     {
@@ -539,5 +542,19 @@ public class NetworkPlayer : NetworkBehaviour
             netManager.AddCheckpoint();
             Destroy(other.gameObject);
         }
+        else if (other.transform.tag == "Goal")
+        {
+            CmdFinished(netManager.time);
+        }
+    }
+
+    /// <summary>
+    /// Runs on the host, where only the host's own plane is the local player, and passes the time
+    /// on to both players as the host's or the opponent's finish.
+    /// </summary>
+    [Command]
+    public void CmdFinished(float finishTime)
+    {
+        netManager.RpcFinished(finishTime, isLocalPlayer);
     }
 }

@@ -99,7 +99,7 @@ namespace UnityEngine
         static void Broadcast(string message)
         {
             foreach (var b in Behaviours())
-                if (b.started && Live(b)) Call(b, message);
+                if (b.started && Live(b) && !b.destroying) Call(b, message);
         }
 
         internal static MethodInfo FindMethod(Type type, string name, int args = -1)
@@ -241,7 +241,12 @@ namespace UnityEngine
 
         // ---- Destroy ----
 
-        internal static void ScheduleDestroy(Object obj, float delay) { destroys.Add((obj, Time.time + delay)); }
+        /// <summary>A script destroyed without delay gets no more updates in the rest of the frame.</summary>
+        internal static void ScheduleDestroy(Object obj, float delay)
+        {
+            if (delay <= 0 && obj is MonoBehaviour mb) mb.destroying = true;
+            destroys.Add((obj, Time.time + delay));
+        }
 
         static void RunDestroys()
         {
