@@ -85,6 +85,7 @@ public static partial class Scenes
         var player = plane.GetComponent<Player>();
         player.aeroplaneController = plane.GetComponent<AeroplaneController>();
         player.aeroplane_Rigidbody = plane.GetComponent<Rigidbody>();
+        plane.GetComponent<AeroplaneAudio>().m_EngineSoundSource = plane.GetComponent<AudioSource>();
         SetField(player, "CheckpointParticle", Engine.MakePrefab(Make("CheckpointParticle", null, typeof(ParticleSystem))).GetComponent<ParticleSystem>());
         SetField(player, "GoalParticle", Engine.MakePrefab(Make("GoalParticle", null, typeof(ParticleSystem))).GetComponent<ParticleSystem>());
 
