@@ -17,7 +17,7 @@ public static partial class Scenes
 
     static readonly string[] OnlineRoots = { "Main Camera", "LobbyManager", "UI", "Player", "Opponent", "CheckpointParent", "Goal", "Terrain", "Water" };
 
-    /// <summary>What the fill made for the hangar's fields of SaveJson and ScoreControl is not in this scene's view.</summary>
+    /// <summary>What the fill made for fields this scene leaves unset (mostly the hangar's, on SaveJson) is out of view.</summary>
     static void OnlineHidden()
     {
         foreach (var g in Engine.Objects)

@@ -7,8 +7,8 @@ using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// Drives the local player's plane each physics step: movement, speed floor per plane, roll, chase
-/// camera, boost gauge with cooldown, brake and checkpoint pickup. All shared UI and boost state
-/// lives on netManager, so these rules act on that object.
+/// camera, boost gauge with cooldown, brake, checkpoint pickup and the finish at the goal. All
+/// shared UI and boost state lives on netManager, so these rules act on that object.
 /// </summary>
 public class NetworkPlayer : NetworkBehaviour
 {
