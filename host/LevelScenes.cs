@@ -96,8 +96,7 @@ public static partial class Scenes
             rival.transform.position = new Vector3(n % 2 == 0 ? -15 * n : 15 * n, 60, 5 * n);
             rival.GetComponent<Rigidbody>().isKinematic = true;
             foreach (string model in Models)
-                SetField(ai, "AI" + n + model + "MeshRenderer", Make("AI" + n + model, rival.transform, typeof(MeshRenderer)).GetComponent<MeshRenderer>());
-            foreach (string model in Models) Hidden(rival.transform.Find("AI" + n + model).gameObject);
+                SetField(ai, "AI" + n + model + "MeshRenderer", Hidden(Make("AI" + n + model, rival.transform, typeof(MeshRenderer))).GetComponent<MeshRenderer>());
             SetField(ai, "AI" + n + "controller", rival.GetComponent<AeroplaneController>());
             SetField(manager, "AI" + n + "_Controller", rival.GetComponent<AeroplaneController>());
             SetField(manager, "AI" + n + "_Rigidbody", rival.GetComponent<Rigidbody>());
