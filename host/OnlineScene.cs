@@ -27,15 +27,6 @@ public static partial class Scenes
     /// <summary>Scene 7, the online race.</summary>
     static void Online()
     {
-        static GameObject Off(GameObject go) { go.SetActive(false); return go; }
-
-        static GameObject Label(string name, Transform parent, string text)
-        {
-            var go = Make(name, parent, typeof(Text));
-            go.GetComponent<Text>().text = text;
-            return go;
-        }
-
         // A networked object's scripts, as the host's copy of a player sees them.
         static void Networked(GameObject go, bool local)
         {
@@ -68,7 +59,7 @@ public static partial class Scenes
         string[] names = { "Player", "Opponent" };
         for (int i = 0; i < 2; i++)
         {
-            var slot = Off(Make("LobbyPlayer" + (i + 1), lobby.transform, typeof(NetworkLobbyPlayer)));
+            var slot = Hidden(Make("LobbyPlayer" + (i + 1), lobby.transform, typeof(NetworkLobbyPlayer)));
             Label("LobbyPlayerName", slot.transform, names[i]);
             lobby.lobbySlots[i] = slot.GetComponent<NetworkLobbyPlayer>();
         }
@@ -89,22 +80,22 @@ public static partial class Scenes
         var bar = Make("CheckpointBar", hud, typeof(Image));
         Make("CheckpointCountText", bar.transform, typeof(Text));
         manager.SpeedText = Make("Speed", hud, typeof(Text));
-        Off(Make("CountdownCircle", hud, typeof(Image)));
-        Off(Make("CountdownText", hud, typeof(Text)));
+        Hidden(Make("CountdownCircle", hud, typeof(Image)));
+        Hidden(Make("CountdownText", hud, typeof(Text)));
         Make("versusImage", hud, typeof(Image)).GetComponent<Image>().enabled = false;
         Make("hostNameText", hud, typeof(Text)).GetComponent<Text>().enabled = false;
         Make("opponentNameText", hud, typeof(Text)).GetComponent<Text>().enabled = false;
         Make("Tint", hud, typeof(Image));
         Make("FadeUp", hud, typeof(Image));
-        Off(Make("WaitingForOtherPlayerToFinishPanel", hud, typeof(Image)));
+        Hidden(Make("WaitingForOtherPlayerToFinishPanel", hud, typeof(Image)));
 
         // The joystick and the buttons: hold acceleration and brake, and the tap boost.
         var border = Make("JoystickBorderImage", hud, typeof(Image));
         Make("MobileJoystickImage", border.transform, typeof(Image), typeof(Joystick));
-        var acceleration = Off(UiButton("AccelerationButton", hud));
+        var acceleration = Hidden(UiButton("AccelerationButton", hud));
         foreach (string image in new[] { "AccelerationButtonImage", "AccelerationButtonSpeedImage", "AccelerationButtonCircleImage", "AccelerationButtonCircleBackgroundImage" })
             Make(image, acceleration.transform, typeof(Image));
-        Label("AccelerationDepletedText", acceleration.transform, "DEPLETED").GetComponent<Text>().enabled = false;
+        Label("AccelerationDepletedText", acceleration.transform, "DEPLETED").enabled = false;
         var deceleration = UiButton("DecelerationButton", hud);
         Make("DecelerationButtonImage", deceleration.transform, typeof(Image));
         Make("DecelerationButtonSpeedImage", deceleration.transform, typeof(Image));
@@ -112,19 +103,19 @@ public static partial class Scenes
         var boostBackground = Make("BoostButtonBackground", boostButton.transform, typeof(Image));
 
         // The results panel; WinLevel and LoseLevel show it and bring in its parts one by one.
-        var finish = Off(Make("finishPanel", hud, typeof(Image))).transform;
-        Off(Label("SuccessText", finish, "You win!"));
-        Off(Label("FailureText", finish, "You lose!"));
+        var finish = Hidden(Make("finishPanel", hud, typeof(Image))).transform;
+        Hidden(Label("SuccessText", finish, "You win!").gameObject);
+        Hidden(Label("FailureText", finish, "You lose!").gameObject);
         foreach (string winner in new[] { "HostWinnerLabel", "OpponentWinnerLabel" })
-            Label(winner + "Text", Off(Make(winner, finish, typeof(Image))).transform, "WINNER");
-        Off(Make("finishPanelHostNameText", finish, typeof(Text)));
-        Off(Make("finishPanelOpponentNameText", finish, typeof(Text)));
+            Label(winner + "Text", Hidden(Make(winner, finish, typeof(Image))).transform, "WINNER");
+        Hidden(Make("finishPanelHostNameText", finish, typeof(Text)));
+        Hidden(Make("finishPanelOpponentNameText", finish, typeof(Text)));
         foreach (string text in new[] { "finishPanelHostFinishTimeText", "finishPanelOpponentFinishTimeText", "finishPanelScoreText", "finishPanelMultiplayerBestTimeText" })
             Make(text, finish, typeof(Text)).GetComponent<Text>().enabled = false;
         foreach (string icon in new[] { "finishPanelTimerIcon", "finishPanelOpponentTimerIcon", "finishPanelPointsIcon", "finishPanelBestTimeIcon", "finishPanelNewMultiplayerBestTime", "finishPanelLine" })
-            Off(Make(icon, finish, typeof(Image)));
-        Off(UiButton("LevelSelectButton", finish));
-        Off(UiButton("RestartButton", finish));
+            Hidden(Make(icon, finish, typeof(Image)));
+        Hidden(UiButton("LevelSelectButton", finish));
+        Hidden(UiButton("RestartButton", finish));
 
         // This player's plane, and the opponent's, whose NetworkPlayer removes itself.
         var plane = Make("Player", null, typeof(NetworkIdentity), typeof(NetworkPlayer), typeof(NetworkBoost), typeof(PlayerDeath), typeof(Rigidbody), typeof(SphereCollider));
@@ -145,7 +136,7 @@ public static partial class Scenes
         Gate("Checkpoint1", "Checkpoint", checkpoints, new Vector3(1000, 100, 0), gate);
         Gate("Checkpoint2", "Checkpoint", checkpoints, new Vector3(-1000, 200, 0), gate);
         Gate("Checkpoint3", "Checkpoint", checkpoints, new Vector3(0, 300, -2000), gate);
-        Off(Gate("Goal", "Goal", null, new Vector3(2000, 400, -3000), gate));
+        Hidden(Gate("Goal", "Goal", null, new Vector3(2000, 400, -3000), gate));
         Gate("Terrain", "Terrain", null, new Vector3(-3000, 0, -3000), new Vector3(400, 400, 400));
         Gate("Water", "Water", null, new Vector3(0, -500, 0), new Vector3(100000, 10, 100000));
     }
