@@ -1,5 +1,5 @@
 // The level select part of the hangar (scene 0): the six level buttons as the scene saves them,
-// level 1 open (blue outline) and levels 2 to 6 locked (red outline, star hidden). The rest of
+// level 1 open (blue outline) and levels 2 to 6 locked (red outline, star hidden), and Play. The rest of
 // LevelSelectScript's objects are made by the scene fill.
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,5 +13,6 @@ public static partial class Scenes
             Make("L" + n + "Outline", null, typeof(Image)).GetComponent<Image>().color = n == 1 ? new Color32(0, 50, 118, 255) : new Color32(200, 0, 0, 255);
             if (n > 1) Make("Level" + n + "EmptyStarImage", null, typeof(Image)).GetComponent<Image>().enabled = false;
         }
+        Wire(UiButton("playButton"), Script<LevelSelectScript>().LoadScene);
     }
 }

@@ -9,8 +9,6 @@ public static partial class Scenes
 {
     static partial void HangarOptions()
     {
-        T Script<T>() where T : Component { return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c != null); }
-
         // ShowPanels opens "optionsPanel"; ApplicationQuit names the same panel OptionsPanel.
         GameObject options = Engine.Objects.FirstOrDefault(g => g.name == "optionsPanel") ?? Make("optionsPanel", null, typeof(Image));
         Make("LowResText", options.transform, typeof(Text)).GetComponent<Text>().text = "Low";
@@ -21,6 +19,9 @@ public static partial class Scenes
         var quit = Script<ApplicationQuit>();
         quit.OptionsPanel = options;
         quit.AdsPanel = Engine.Objects.First(g => g.name == "adRewardPanel");
+        // The customization screen itself stays active and slides by its animator; what is open
+        // only while it is shown is its tab content.
+        quit.CustomizationPanel = Engine.Objects.First(g => g.name == "ColorChangePanel");
 
         Script<AudioClipWhenBuyingScript>().source = Script<AudioClipWhenBuyingScript>().GetComponent<AudioSource>();
         Script<BuyAudioClipScript>().source = Script<BuyAudioClipScript>().GetComponent<AudioSource>();

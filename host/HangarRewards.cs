@@ -18,12 +18,12 @@ public static partial class Scenes
         reward.minutes = 59;
         reward.seconds = 59;
 
-        var chest = UiButton("FreeChestButton");
+        var chest = Wire(UiButton("FreeChestButton"), reward.rewardClicked);
         Make("freeChestText", chest.transform, typeof(Text));
         Make("freeChestImage", chest.transform, typeof(Image));
         Make("freeRewardNotificationPanel", chest.transform, typeof(Image));
         reward.freeChestButton = chest.GetComponent<Button>();
-        UiButton("normalBagButton");
+        Wire(UiButton("normalBagButton"), reward.normalBagClicked);
         reward.adWatchButton = UiButton("WatchAdButton").GetComponent<Button>();
 
         Transform chestPanel = Panel("FreeChestPanel").transform;

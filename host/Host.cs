@@ -65,12 +65,26 @@ public class Host
         return Engine.Objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name) ?? Engine.Objects.FirstOrDefault(g => g.name == name);
     }
 
-    /// <summary>Presses the button wired to a public method: the first script in an active object that has it.</summary>
+    /// <summary>
+    /// Presses the button wired to a public method, only while it is active and interactable, as a
+    /// player could; a method no button is wired to is called on the first script in an active
+    /// object that has it.
+    /// </summary>
     void Press(string command, string[] args)
     {
         string type = null, method = command;
         int dot = command.LastIndexOf('.');
         if (dot > 0) { type = command.Substring(0, dot); method = command.Substring(dot + 1); }
+        var wired = Engine.Objects.Select(g => g.GetComponent<Button>()).Where(b => b != null && args.Length == 0 && Enumerable.Range(0, b.onClick.GetPersistentEventCount())
+            .Any(i => b.onClick.GetPersistentMethodName(i) == method && (type == null || b.onClick.GetPersistentTarget(i)?.GetType().Name == type))).ToList();
+        if (wired.Count > 0)
+        {
+            Button button = wired.FirstOrDefault(b => b.gameObject.activeInHierarchy && b.interactable);
+            if (button == null) { print(wired[0].name + " is " + (wired[0].gameObject.activeInHierarchy ? "not interactable" : "hidden") + ": " + command + " not pressed."); return; }
+            try { button.onClick.Invoke(); }
+            catch (Exception e) { Debug.LogException(e); }
+            return;
+        }
         foreach (var script in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()))
         {
             if (type != null && script.GetType().Name != type) continue;
@@ -104,12 +118,12 @@ public class Host
     /// <summary>Prints each active Text, each active panel, each Slider and each clip played since the last screen.</summary>
     public void Screen()
     {
-        print("== scene " + SceneManager.GetActiveScene().buildIndex + " \"" + SceneManager.GetActiveScene().name + "\" at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s");
+        print("== scene " + SceneManager.GetActiveScene().buildIndex + " \"" + SceneManager.GetActiveScene().name + "\" at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s, screen " + UnityEngine.Screen.width + " x " + UnityEngine.Screen.height);
         foreach (var g in Engine.Objects.Where(g => g.activeInHierarchy))
         {
             var text = g.GetComponent<Text>();
             if (text != null && text.enabled && text.text != "") print("text " + g.name + ": \"" + text.text.Replace("\n", "\\n") + "\" " + Hex(text.color));
-            if (g.name.EndsWith("Panel")) print("panel " + g.name);
+            if (g.name.EndsWith("Panel") && (g.GetComponent<Animator>() == null || g.GetComponent<Animator>().GetBool("IsDisplayed"))) print("panel " + g.name);
             var slider = g.GetComponent<Slider>();
             if (slider != null) print("slider " + g.name + ": " + slider.value.ToString(CultureInfo.InvariantCulture));
         }
@@ -139,6 +153,8 @@ public class Host
         if (button != null) s += button.interactable ? ", interactable" : ", not interactable";
         var slider = g.GetComponent<Slider>();
         if (slider != null) s += ", value " + slider.value.ToString(CultureInfo.InvariantCulture);
+        var animator = g.GetComponent<Animator>();
+        if (animator != null) foreach (var p in animator.parameters.Where(p => p.type == AnimatorControllerParameterType.Bool)) s += ", " + p.name + " " + animator.GetBool(p.name).ToString().ToLower();
         if (g.GetComponent<Camera>() != null || g.GetComponent<Rigidbody>() != null) s += ", at " + Place(g.transform.position) + " heading " + Place(g.transform.forward);
         print(s);
     }

@@ -53,10 +53,11 @@ public static partial class Scenes
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0, 5.2f, -20);
 
-        // The lobby: each slot carries its player's name in a Text on child 0.
+        // The lobby: each slot carries its player's name in a Text on child 0; this player's is the
+        // name the Play Games stand-in signs in with.
         var lobby = Make("LobbyManager", null, typeof(NetworkLobbyManager)).GetComponent<NetworkLobbyManager>();
         lobby.lobbySlots = new NetworkLobbyPlayer[2];
-        string[] names = { "Player", "Opponent" };
+        string[] names = { Environment.GetEnvironmentVariable("GAME_PLAYER_NAME") ?? "Player", "Opponent" };
         for (int i = 0; i < 2; i++)
         {
             var slot = Hidden(Make("LobbyPlayer" + (i + 1), lobby.transform, typeof(NetworkLobbyPlayer)));
@@ -92,11 +93,11 @@ public static partial class Scenes
         // The joystick and the buttons: hold acceleration and brake, and the tap boost.
         var border = Make("JoystickBorderImage", hud, typeof(Image));
         Make("MobileJoystickImage", border.transform, typeof(Image), typeof(Joystick));
-        var acceleration = Hidden(UiButton("AccelerationButton", hud));
+        var acceleration = Hidden(Wire(UiButton("AccelerationButton", hud), manager.AccelerationButtonPressed));
         foreach (string image in new[] { "AccelerationButtonImage", "AccelerationButtonSpeedImage", "AccelerationButtonCircleImage", "AccelerationButtonCircleBackgroundImage" })
             Make(image, acceleration.transform, typeof(Image));
         Label("AccelerationDepletedText", acceleration.transform, "DEPLETED").enabled = false;
-        var deceleration = UiButton("DecelerationButton", hud);
+        var deceleration = Wire(UiButton("DecelerationButton", hud), manager.DecelerationButtonPressed);
         Make("DecelerationButtonImage", deceleration.transform, typeof(Image));
         Make("DecelerationButtonSpeedImage", deceleration.transform, typeof(Image));
         var boostButton = UiButton("BoostButton", hud);
@@ -125,6 +126,7 @@ public static partial class Scenes
         Make("AccelerationParticleSystem", plane.transform, typeof(ParticleSystem));
         Make("BoostAvailableParticle", plane.transform, typeof(ParticleSystem));
         plane.GetComponent<NetworkBoost>().BoostButtonBackgroundImage = boostBackground.GetComponent<Image>();
+        Wire(boostButton, plane.GetComponent<NetworkBoost>().Booster);
         var opponent = Make("Opponent", null, typeof(NetworkIdentity), typeof(NetworkPlayer), typeof(PlayerDeath));
         opponent.transform.position = new Vector3(20, 0, 0);
         Networked(opponent, false);

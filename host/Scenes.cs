@@ -2,8 +2,10 @@
 // scene's objects and sets the few inspector values a job needs; the engine stand-in then fills
 // every serialized field still null, as a scene file would (see DESIGN.md).
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -27,6 +29,19 @@ public static partial class Scenes
     /// <summary>A button: an Image and a Button, as Unity makes one.</summary>
     public static GameObject UiButton(string name, Transform parent = null) { return Make(name, parent, typeof(Image), typeof(Button)); }
 
+    /// <summary>Wires the button's onClick to these calls, as the scene file does.</summary>
+    static GameObject Wire(GameObject button, params UnityAction[] calls)
+    {
+        foreach (var call in calls) button.GetComponent<Button>().onClick.AddListener(call);
+        return button;
+    }
+
+    /// <summary>A script's public method by name, for a button wired in a loop.</summary>
+    static UnityAction Call(object script, string method) { return (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), script, method); }
+
+    /// <summary>The scene's first script of that type.</summary>
+    static T Script<T>() where T : Component { return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c != null); }
+
     static Character Plane(int id, string name)
     {
         var plane = (Character)RuntimeHelpers.GetUninitializedObject(typeof(Character));
@@ -42,11 +57,11 @@ public static partial class Scenes
             foreach (var g in Engine.Objects) if (g.name == name) g.SetActive(false);
     }
 
-    /// <summary>The hangar's panels start hidden but for the main buttons.</summary>
+    /// <summary>The hangar's panels start hidden but for the main buttons and the screens that their animators move in.</summary>
     static void HangarHidden()
     {
         foreach (var g in Engine.Objects)
-            if (g.name.EndsWith("Panel") && g.name != "ButtonsPanel" && g.name != "RightHandPanel") g.SetActive(false);
+            if (g.name.EndsWith("Panel") && Array.IndexOf(new[] { "ButtonsPanel", "RightHandPanel", "CustomizationPanel", "ChapterPanel" }, g.name) < 0) g.SetActive(false);
     }
 
     /// <summary>Scene 0, the hangar menu.</summary>
@@ -62,6 +77,7 @@ public static partial class Scenes
         Make("ScoreControl", null, typeof(ScoreControl));
         var planes = Make("PlaneSelection", null, typeof(PlaneSelection)).transform;
         foreach (string model in new[] { "SPP", "P47", "F16", "JET" }) Make(model, planes, typeof(MeshRenderer));
+        foreach (string plane in new[] { "P47", "F16", "JET" }) Wire(UiButton(plane + "UnlockButton"), Call(planes.GetComponent<PlaneSelection>(), "Unlock" + plane));
         Make("ShowPanels", null, typeof(ShowPanels));
         Make("ModificationPanels", null, typeof(ModificationPanels));
         Make("ColorPicker", null, typeof(ColorPicker));
@@ -77,7 +93,6 @@ public static partial class Scenes
         Make("LoadOnClick", null, typeof(LoadOnClick));
         Make("AudioClipWhenBuyingScript", null, typeof(AudioClipWhenBuyingScript), typeof(AudioSource));
         Make("BuyAudioClipScript", null, typeof(BuyAudioClipScript), typeof(AudioSource));
-        foreach (string plane in new[] { "P47", "F16", "JET" }) UiButton(plane + "UnlockButton");
         Make("Tint", null, typeof(Image));
         Make("couldNotLoginText", null, typeof(Text));
         foreach (string stat in new[] { "Handling", "BoostPower", "Acceleration" })

@@ -54,6 +54,34 @@ public class HangarTests
     }
 
     [Fact]
+    public void SwitchedOffButtonsRefuseTheirPressAndChangeNothing()
+    {
+        var game = new Game("{\"id\":0,\"Total\":5000,\"TotalGold\":200}").Start();
+        string refused = game.Run("UnlockJET", "normalBagClicked", "ShowChapter2Panel", "ShowChapter1Panel", "StartingMethodForLevelSelect", "SelectedLevel 5", "LoadScene", "wait 0.1");
+        Assert.Contains("JETUnlockButton is not interactable: UnlockJET not pressed.", refused);
+        Assert.Contains("normalBagButton is not interactable", refused);
+        Assert.Contains("chapter2Button is not interactable", refused);
+        Assert.Contains("playButton is not interactable: LoadScene not pressed.", refused);
+        string screen = game.Run("screen");
+        Assert.Contains("scene 0", screen);
+        Assert.Contains("text TotalText: \"5000\"", screen);
+        Assert.Contains("text TotalGoldText: \"200\"", screen);
+        Assert.False(game.Script<ShowPanels>().ShowsChapter2);
+        Assert.False(game.Object("JET").activeSelf);
+    }
+
+    [Fact]
+    public void StageIsBoughtOnlyThroughItsOpenConfirmPanelAndOnce()
+    {
+        var game = new Game("{\"id\":0,\"Total\":3000}").Start();
+        Assert.Contains("speedStage1BuyButton is hidden", game.Run("BuyStage1Speed"));
+        game.Run("ShowAddSpeedPanel", "ActivateBuySpeedPanel", "BuyStage1Speed");
+        Assert.False(game.Object("speedStage1BuyPanel").activeSelf || game.Object("Tint").activeSelf);
+        Assert.Contains("speedStage1BuyButton is hidden", game.Run("BuyStage1Speed"));
+        Assert.Equal(2500f, Saved(game).GetProperty("Total").GetSingle());
+    }
+
+    [Fact]
     public void OfferFollowsThePointsLeftAfterPurchases()
     {
         var game = new Game("{\"id\":0,\"Total\":3000}").Start();
@@ -138,8 +166,10 @@ public class HangarTests
         Assert.DoesNotContain("panel ShopPanel", screen);
         Assert.False(game.Object("Tint").activeSelf);
 
-        game.Run("EnableAnimator ShopPanel");
-        Assert.True(game.Object("ShopPanel").GetComponent<Animator>().GetBool("IsDisplayed"));
+        Assert.Contains("panel CustomizationPanel", game.Run("ShowCustomizationPanel", "EnableCustomAnimator CustomizationPanel", "screen"));
+        Assert.False(game.Object("Tint").activeSelf);
+        Assert.DoesNotContain("panel CustomizationPanel", game.Run("DisableCustomAnimator CustomizationPanel", "screen"));
+        Assert.Contains("panel ChapterPanel", game.Run("EnableAnimator ChapterPanel", "screen"));
         Assert.True(game.Object("Tint").activeSelf);
     }
 }

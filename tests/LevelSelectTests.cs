@@ -55,7 +55,7 @@ public class LevelSelectTests
     [Fact]
     public void ChapterTwoSlotsLoadTheirOwnScenes()
     {
-        var game = new Game().Start();
+        var game = new Game("{\"id\":0,\"Chapter1Stars\":6,\"isCh2L1ObjectiveDone\":true}").Start();
         Assert.Contains("sprite L5Sprite", game.Run("ShowChapter2Panel", "StartingMethodForLevelSelect", "look Level2Image"));
         game.Run("SelectedLevel 2", "LoadScene", "wait 0.1");
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
@@ -79,7 +79,7 @@ public class LevelSelectTests
         var game = new Game(TwoDone).Start();
         game.Run("ShowChapter1Panel", "StartingMethodForLevelSelect");
         Assert.Contains("image #FF9600FF", game.Run("SelectedLevel 1", "look suggestedApImage"));
-        game.Run("BuyStage1Speed", "BuyStage2Speed");
+        game.Run("ShowAddSpeedPanel", "ActivateBuySpeedPanel", "BuyStage1Speed", "ActivateBuySpeedPanel", "BuyStage2Speed");
         Assert.Contains("image #00C800FF", game.Run("SelectedLevel 1", "look suggestedApImage"));
     }
 

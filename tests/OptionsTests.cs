@@ -83,7 +83,7 @@ public class OptionsTests
     public void AnyOtherOpenPanelKeepsTheQuitPanelClosed()
     {
         var game = new Game().Start();
-        foreach (string panel in new[] { "LevelSelectPanel", "CustomizationPanel", "adRewardPanel" })
+        foreach (string panel in new[] { "LevelSelectPanel", "ColorChangePanel", "adRewardPanel" })
         {
             game.Object(panel).SetActive(true);
             game.Run("key Escape");

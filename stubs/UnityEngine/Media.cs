@@ -56,17 +56,29 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        Dictionary<string, object> values = new Dictionary<string, object>();
         public float speed = 1f;
         public string lastPlayed;
-        internal override void OnCloned() { parameters = new Dictionary<string, object>(parameters); }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && (bool)v; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
+        internal override void OnCloned() { values = new Dictionary<string, object>(values); }
+        public void SetBool(string name, bool value) { values[name] = value; }
+        public bool GetBool(string name) { return values.TryGetValue(name, out var v) && (bool)v; }
+        public void SetInteger(string name, int value) { values[name] = value; }
+        public void SetFloat(string name, float value) { values[name] = value; }
+        public void SetTrigger(string name) { values[name] = true; }
         public void Play(string stateName) { lastPlayed = stateName; }
+        public AnimatorControllerParameter[] parameters
+        {
+            get
+            {
+                var list = new List<AnimatorControllerParameter>();
+                foreach (var p in values) list.Add(new AnimatorControllerParameter { name = p.Key, type = p.Value is bool ? AnimatorControllerParameterType.Bool : p.Value is int ? AnimatorControllerParameterType.Int : AnimatorControllerParameterType.Float });
+                return list.ToArray();
+            }
+        }
     }
+
+    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+    public class AnimatorControllerParameter { public string name; public AnimatorControllerParameterType type; }
 
     public class Animation : Behaviour
     {

@@ -32,6 +32,10 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        // The scene file's wiring, as the host reads it: each listener's method and its target.
+        public int GetPersistentEventCount() { return listeners.Count; }
+        public string GetPersistentMethodName(int index) { return listeners[index].Method.Name; }
+        public Object GetPersistentTarget(int index) { return listeners[index].Target as Object; }
     }
 
     public class UnityEvent<T0>
