@@ -86,14 +86,17 @@ public static partial class Scenes
         player.aeroplaneController = plane.GetComponent<AeroplaneController>();
         player.aeroplane_Rigidbody = plane.GetComponent<Rigidbody>();
         plane.GetComponent<AeroplaneAudio>().m_EngineSoundSource = plane.GetComponent<AudioSource>();
+        // The kept music volume applies to the engine sound, as the hangar's slider sets it.
+        Make("SoundVolumeScript", null, typeof(SoundVolumeScript)).GetComponent<SoundVolumeScript>().PlayerEngineSoundSource = plane.GetComponent<AudioSource>();
         SetField(player, "CheckpointParticle", Engine.MakePrefab(Make("CheckpointParticle", null, typeof(ParticleSystem))).GetComponent<ParticleSystem>());
         SetField(player, "GoalParticle", Engine.MakePrefab(Make("GoalParticle", null, typeof(ParticleSystem))).GetComponent<ParticleSystem>());
 
-        // The three rivals beside it, held until GO; AIGameManager shows the chapter's model.
+        // The three rivals beside it, held until GO, then flying straight on lanes through the goal;
+        // AIGameManager shows the chapter's model, AIFinishScript records the finish.
         for (int n = 1; n <= 3; n++)
         {
-            var rival = Make("AI" + n, null, typeof(Rigidbody), typeof(AeroplaneController));
-            rival.transform.position = new Vector3(n % 2 == 0 ? -15 * n : 15 * n, 60, 5 * n);
+            var rival = Make("AI" + n, null, typeof(Rigidbody), typeof(SphereCollider), typeof(AeroplaneController), typeof(AIFinishScript));
+            rival.transform.position = new Vector3(n % 2 == 0 ? -5 * n : 5 * n, 60, 5 * n);
             rival.GetComponent<Rigidbody>().isKinematic = true;
             foreach (string model in Models)
                 SetField(ai, "AI" + n + model + "MeshRenderer", Hidden(Make("AI" + n + model, rival.transform, typeof(MeshRenderer))).GetComponent<MeshRenderer>());
@@ -169,6 +172,7 @@ public static partial class Scenes
         manager.pauseButtonImage = pause.GetComponent<Image>();
         var pausePanel = Hidden(Make("PausePanel", null, typeof(Image)));
         Label("PauseText", pausePanel.transform, "Paused");
+        Make("musicVolumeSlider", pausePanel.transform, typeof(Slider));
         manager.PausePanel = ui.GetComponent<ShowPanels>().pausePanel = pausePanel;
         Hidden(Make("Tint", null, typeof(Image)));
 

@@ -22,7 +22,7 @@ public class LevelAudioSource : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        StartCoroutine(DelayedCountdownSound());
     }
 
     /// <summary>

@@ -135,6 +135,9 @@ public class ShowPanels : MonoBehaviour
 
         // Disabling our Joystick object.
         Joystick.gameObject.SetActive(false);
+
+        // Stops the race: the clock, the planes and scaled waits stand still until HidePausePanel.
+        Time.timeScale = 0f;
     }
 
     /// <summary>
@@ -163,6 +166,8 @@ public class ShowPanels : MonoBehaviour
 
         // Enabling our Joystick object.
         Joystick.gameObject.SetActive(true);
+
+        Time.timeScale = 1f;
     }
 
     /// <summary>

@@ -171,6 +171,23 @@ public class RaceTests
     }
 
     [Fact]
+    public void ARivalThroughTheOpenGoalFirstMakesThePlayerSecond()
+    {
+        var game = Flying();
+        var rivals = game.Script<AIGameManager>();
+        var fastest = game.Object("AI3").transform;
+        game.Run("fly Checkpoint1", "wait 1.5", "fly Checkpoint2", "wait 1.5", "fly Checkpoint3", "wait 1.5");
+        fastest.position = new Vector3(fastest.position.x, 60, 860); // on its own lane, just short of the goal
+        string results = game.Run("wait 2", "fly Goal", "wait 12", "screen");
+        Assert.True(rivals.AI3Finished && !rivals.AI1Finished && !rivals.AI2Finished);
+        Assert.Contains("text PlayerPos: \"1\" #FFFFFFFF\ntext PlayerName: \"" + rivals.AI3Name + "\"", results);
+        Assert.Contains("text PlayerPos: \"2\"", results);
+        Assert.Contains("text placeIndex: \" 2nd place\"", results);
+        Assert.Contains("text totalRewardScoreText: \"     275\"", results);
+        Assert.Contains("\"Total\":775", game.SavedJson);
+    }
+
+    [Fact]
     public void RewardsFollowThePlaceAndTheFirstClearInChapter2Level1()
     {
         var game = Race(chapter: 2, level: 1, scene: 3);
@@ -209,7 +226,14 @@ public class RaceTests
         Assert.Contains("panel PausePanel", game.Run("ShowPausePanel", "screen"));
         Assert.False(game.Object("Joystick").activeSelf || game.Object("go_speedText").activeSelf || game.Object("PauseButton").activeSelf);
         Assert.False(game.Script<Boost>().AccelerationButtonImage.enabled);
+        var manager = game.Script<GameManager>();
+        float time = manager.time, z = game.Object("Player").transform.position.z;
+        game.Run("wait 2");
+        Assert.Equal(time, manager.time);
+        Assert.Equal(z, game.Object("Player").transform.position.z);
         Assert.DoesNotContain("panel PausePanel", game.Run("HidePausePanel", "screen"));
+        game.Run("wait 1");
+        Assert.True(manager.time > time + 0.9f);
         Assert.True(game.Object("Joystick").activeSelf && game.Object("go_speedText").activeSelf && game.Object("PauseButton").activeSelf);
     }
 }
