@@ -156,17 +156,17 @@ public static partial class Scenes
         manager.joystickInput = joystick.GetComponent<Joystick>();
         Hidden(Make("OnScreenSprite", null, typeof(Image)));
         Hidden(Make("OffScreenSprite", null, typeof(Image)));
-        var accelerate = UiButton("AccelerationButton");
+        var accelerate = Wire(UiButton("AccelerationButton"), boost.AccelerationButtonPressed);
         foreach (string image in new[] { "AccelerationButtonImage", "AccelerationButtonSpeedImage", "AccelerationButtonCircleImage", "AccelerationButtonCircleBackgroundImage" })
             Make(image, accelerate.transform, typeof(Image));
         Label("AccelerationDepletedText", accelerate.transform, "Boost depleted").enabled = false;
-        var brake = UiButton("DecelerationButton");
+        var brake = Wire(UiButton("DecelerationButton"), boost.DecelerationButtonPressed);
         Make("DecelerationButtonImage", brake.transform, typeof(Image));
         Make("DecelerationButtonSpeedImage", brake.transform, typeof(Image));
         boost.go_accelerationButton = accelerate;
         boost.go_decelerationButton = brake;
         boost.AccelerationButtonTransform = accelerate.GetComponent<RectTransform>();
-        var pause = Button("PauseButton", null, "Pause");
+        var pause = Wire(Button("PauseButton", null, "Pause"), ui.GetComponent<ShowPanels>().ShowPausePanel);
         manager.go_pauseButton = pause;
         manager.pauseButton = pause.GetComponent<Button>();
         manager.pauseButtonImage = pause.GetComponent<Image>();

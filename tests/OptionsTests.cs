@@ -113,7 +113,6 @@ public class OptionsTests
         var game = new Game().Start(1);
         var level = game.Script<LevelAudioSource>();
         game.Run("screen");
-        level.StartCoroutine(level.DelayedCountdownSound());
         string heard = game.Run("PlaydeathClip", "PlayCheckpointAudioClip", "PlayGoalAudioClip", "PlayBoostStartAudioClip",
             "PlayPauseButtonClip", "PlayCountingScoreClip", "PlayChoosingPlaneClip", "wait 1.7", "screen");
         foreach (string clip in new[] { "deathClip", "CheckpointAudioClip", "GoalAudioClip", "BoostStartAudioClip", "PauseButtonClip",
