@@ -367,11 +367,16 @@ public class NetworkGameManager : NetworkBehaviour
     /// <summary>
     /// Sent by the host to both players when one of them reaches the goal: records the time as the
     /// host's or the opponent's finish. This player waits until the other has finished too; then
-    /// the clock stops and the lower time wins.
+    /// the clock stops and the lower time wins. Once the race is over (both finished, or this
+    /// player crashed), a finish changes nothing.
     /// </summary>
     [ClientRpc]
     public void RpcFinished(float finishTime, bool host)
     {
+        if (isLevelDone)
+        {
+            return;
+        }
         if (host)
         {
             hostFinishTime = finishTime;
@@ -601,12 +606,15 @@ public class NetworkGameManager : NetworkBehaviour
         finishPanelOpponentFinishTimeText.GetComponent<Text>().enabled = true;
         finishPanelOpponentFinishTimeText.GetComponent<Text>().CrossFadeAlpha(1f, 0.5f, false);
         yield return new WaitForSeconds(0.6f);
-        if (hostFinishTime < opponentFinishTime)
+        // After a crash the plane MatchManager has left wins: it is the host's plane when it is
+        // the local one on the host's client, or the remote one on the other client.
+        PlayerDeath winner = MatchManager.GetWinner();
+        if (winner != null ? winner.isLocalPlayer == isServer : hostFinishTime < opponentFinishTime)
         {
             HostWinnerLabel.gameObject.SetActive(true);
             HostWinnerLabel.GetComponent<Image>().CrossFadeAlpha(1f, 0.5f, false);
         }
-        else if (hostFinishTime > opponentFinishTime)
+        else if (winner != null || hostFinishTime > opponentFinishTime)
         {
             OpponentWinnerLabel.gameObject.SetActive(true);
             OpponentWinnerLabel.GetComponent<Image>().CrossFadeAlpha(1f, 0.5f, false);

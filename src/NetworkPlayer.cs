@@ -27,6 +27,8 @@ public class NetworkPlayer : NetworkBehaviour
 
     public bool dead;
 
+    public bool finished;
+
     /// <summary>
     /// Only the local player's copy keeps this component; the UI and camera lookups below assume
     /// one local plane per client.
@@ -533,7 +535,7 @@ public class NetworkPlayer : NetworkBehaviour
     /// <summary>
     /// This runs only on the local player's object. The checkpoint is destroyed after counting, so
     /// passing through it again cannot count it twice. The goal sends this player's time to the
-    /// host.
+    /// host once, on the first pass, and not after a crash.
     /// </summary>
     public void OnTriggerEnter(Collider other)
     {
@@ -542,8 +544,9 @@ public class NetworkPlayer : NetworkBehaviour
             netManager.AddCheckpoint();
             Destroy(other.gameObject);
         }
-        else if (other.transform.tag == "Goal")
+        else if (other.transform.tag == "Goal" && !finished && !dead)
         {
+            finished = true;
             CmdFinished(netManager.time);
         }
     }

@@ -56,6 +56,18 @@ public class OnlineTests
     }
 
     [Fact]
+    public void SecondGoalPassAndALaterCrashKeepTheFirstFinish()
+    {
+        var game = Race();
+        game.Run("wait 3.5", "fly Checkpoint1", "fly Checkpoint2", "fly Checkpoint3", "fly Goal", "wait 2");
+        float first = game.Script<NetworkGameManager>().hostFinishTime;
+        string results = game.Run("fly Goal", "wait 0.5", "fly Water", "NetworkGameManager.RpcFinished 2 false", "wait 12", "screen");
+        Assert.Contains("text SuccessText", results);
+        Assert.DoesNotContain("FailureText", results);
+        Assert.Contains("finishPanelHostFinishTimeText: \"" + first.ToString("f3") + "s\"", results);
+    }
+
+    [Fact]
     public void TapBoostCoolsDownTwentySecondsAndTheCameraFollows()
     {
         var game = Race();
@@ -74,8 +86,12 @@ public class OnlineTests
     {
         var game = Race();
         Assert.Equal(2, MatchManager.players.Count);
-        string results = game.Run("wait 3.5", "fly Water", "wait 10", "screen");
+        string results = game.Run("wait 3.5", "fly Water", "wait 1", "NetworkGameManager.RpcFinished 30 false", "wait 12", "screen", "look HostWinnerLabel");
         Assert.Contains("text FailureText", results);
+        Assert.DoesNotContain("SuccessText", results);
+        Assert.Contains("text OpponentWinnerLabelText", results);
+        Assert.Contains("look HostWinnerLabel: inactive", results);
+        Assert.False(game.Script<NetworkGameManager>().opponentFinishedLevel);
         Assert.True(game.Object("Player").GetComponent<NetworkPlayer>().dead);
         Assert.Equal(0f, game.Object("Player").GetComponent<NetworkPlayer>().speed);
         Assert.Same(game.Object("Opponent").GetComponent<PlayerDeath>(), MatchManager.GetWinner());
