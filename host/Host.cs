@@ -123,7 +123,8 @@ public class Host
         {
             var text = g.GetComponent<Text>();
             if (text != null && text.enabled && text.text != "") print("text " + g.name + ": \"" + text.text.Replace("\n", "\\n") + "\" " + Hex(text.color));
-            if (g.name.EndsWith("Panel") && (g.GetComponent<Animator>() == null || g.GetComponent<Animator>().GetBool("IsDisplayed"))) print("panel " + g.name);
+            var animator = g.GetComponent<Animator>();
+            if (g.name.EndsWith("Panel") && (animator == null || animator.GetBool("IsDisplayed"))) print("panel " + g.name);
             var slider = g.GetComponent<Slider>();
             if (slider != null) print("slider " + g.name + ": " + slider.value.ToString(CultureInfo.InvariantCulture));
         }

@@ -57,7 +57,7 @@ public static partial class Scenes
         // name the Play Games stand-in signs in with.
         var lobby = Make("LobbyManager", null, typeof(NetworkLobbyManager)).GetComponent<NetworkLobbyManager>();
         lobby.lobbySlots = new NetworkLobbyPlayer[2];
-        string[] names = { Environment.GetEnvironmentVariable("GAME_PLAYER_NAME") ?? "Player", "Opponent" };
+        string[] names = { GooglePlayGames.PlayGamesPlatform.SignInName, "Opponent" };
         for (int i = 0; i < 2; i++)
         {
             var slot = Hidden(Make("LobbyPlayer" + (i + 1), lobby.transform, typeof(NetworkLobbyPlayer)));

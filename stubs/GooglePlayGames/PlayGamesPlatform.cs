@@ -29,6 +29,9 @@ namespace GooglePlayGames
             get { return instance ?? (instance = new PlayGamesPlatform()); }
         }
 
+        /// <summary>The name sign-in uses: GAME_PLAYER_NAME, "Player" when unset.</summary>
+        public static string SignInName { get { return Environment.GetEnvironmentVariable("GAME_PLAYER_NAME") ?? "Player"; } }
+
         /// <summary>Makes this platform the one Social forwards to.</summary>
         public static void Activate()
         {
@@ -211,7 +214,7 @@ namespace GooglePlayGames
 
             public void Authenticate(Action<bool> callback)
             {
-                string name = Environment.GetEnvironmentVariable("GAME_PLAYER_NAME") ?? "Player";
+                string name = SignInName;
                 authenticated = name != "";
                 userName = name;
                 id = authenticated ? "id_" + name : "";
