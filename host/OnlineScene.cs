@@ -72,6 +72,8 @@ public static partial class Scenes
         save.P47 = Plane(1, "P47");
         save.F16 = Plane(2, "F16");
         save.JET = Plane(3, "JET");
+        // The race's reward, as the scene's Inspector sets it; no script sets it.
+        ui.GetComponent<ScoreControl>().Score = 100;
         var manager = ui.GetComponent<NetworkGameManager>();
         Transform hud = ui.transform;
 

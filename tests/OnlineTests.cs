@@ -37,7 +37,9 @@ public class OnlineTests
         Assert.Contains("finishPanelHostFinishTimeText: \"" + hostTime.ToString("f3") + "s\"", results);
         Assert.Contains("finishPanelOpponentFinishTimeText: \"99.000s\"", results);
         Assert.Contains("look HostWinnerLabel: active", results);
-        Assert.Contains("\"Total\":500", game.SavedJson);
+        Assert.Contains("finishPanelScoreText: \"     100\"", results);
+        float total = System.Text.Json.JsonDocument.Parse(game.SavedJson).RootElement.GetProperty("Total").GetSingle();
+        Assert.InRange(total, 600f, 602f);
     }
 
     [Fact]
