@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -43,4 +44,5 @@ public sealed class Game
     public T Script<T>() where T : Component { return Engine.Objects.SelectMany(g => g.GetComponents<T>()).FirstOrDefault(); }
     public GameObject Object(string name) { return Engine.Objects.FirstOrDefault(g => g.name == name); }
     public string SavedJson { get { return File.ReadAllText(Path.Combine(Dir, "Player.json")); } }
+    public JsonElement Saved { get { return JsonDocument.Parse(SavedJson).RootElement; } }
 }

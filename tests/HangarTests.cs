@@ -1,10 +1,8 @@
-using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
 public class HangarTests
 {
-    static JsonElement Saved(Game game) { return JsonDocument.Parse(game.SavedJson).RootElement; }
 
     [Fact]
     public void SavedProgressRebuildsStatsAndOpensChapter2()
@@ -33,8 +31,8 @@ public class HangarTests
         Assert.False(game.Object("SPP").activeSelf);
         Assert.Contains("image #827D00FF", game.Run("look SPPButtonOutline"));
         game.Run("ChosenPlane");
-        Assert.Equal("F16", Saved(game).GetProperty("name").GetString());
-        Assert.Equal(132f, Saved(game).GetProperty("speed").GetSingle());
+        Assert.Equal("F16", game.Saved.GetProperty("name").GetString());
+        Assert.Equal(132f, game.Saved.GetProperty("speed").GetSingle());
     }
 
     [Fact]
@@ -47,7 +45,7 @@ public class HangarTests
         game.Run("UnlockP47");
         Assert.Contains("text TotalText: \"5000\"", game.Run("screen"));
         Assert.True(game.Object("P47").activeSelf);
-        var saved = Saved(game);
+        var saved = game.Saved;
         Assert.True(saved.GetProperty("UnlockedP47").GetBoolean());
         Assert.Equal(1, saved.GetProperty("id").GetInt32());
         Assert.Equal(5000f, saved.GetProperty("Total").GetSingle());
@@ -78,7 +76,7 @@ public class HangarTests
         game.Run("ShowAddSpeedPanel", "ActivateBuySpeedPanel", "BuyStage1Speed");
         Assert.False(game.Object("speedStage1BuyPanel").activeSelf || game.Object("Tint").activeSelf);
         Assert.Contains("speedStage1BuyButton is hidden", game.Run("BuyStage1Speed"));
-        Assert.Equal(2500f, Saved(game).GetProperty("Total").GetSingle());
+        Assert.Equal(2500f, game.Saved.GetProperty("Total").GetSingle());
     }
 
     [Fact]
@@ -86,7 +84,7 @@ public class HangarTests
     {
         var game = new Game("{\"id\":0,\"Total\":3000}").Start();
         game.Run("ShowCustomizationPanel", "ShowAddSpeedPanel", "ActivateBuySpeedPanel", "BuyStage1Speed", "ActivateBuySpeedPanel", "BuyStage2Speed");
-        var saved = Saved(game);
+        var saved = game.Saved;
         Assert.Equal(1500f, saved.GetProperty("Total").GetSingle());
         Assert.True(saved.GetProperty("BoughtSPPStage2Speed").GetBoolean());
 
@@ -132,7 +130,7 @@ public class HangarTests
         game.Run("ChangeTexture 3", "ActivateBuyColorPanel");
         Assert.True(game.Object("colorBuyPanel").activeSelf);
         game.Run("BuyColorChange", "ApplyColorToPlane");
-        Assert.Equal(250, Saved(game).GetProperty("TotalGold").GetInt32());
+        Assert.Equal(250, game.Saved.GetProperty("TotalGold").GetInt32());
         Assert.Contains("image #2080FFFF", game.Run("look Texture4Outline"));
 
         PlayerPrefs.Save();

@@ -38,7 +38,7 @@ public class OnlineTests
         Assert.Contains("finishPanelOpponentFinishTimeText: \"99.000s\"", results);
         Assert.Contains("look HostWinnerLabel: active", results);
         Assert.Contains("finishPanelScoreText: \"     100\"", results);
-        float total = System.Text.Json.JsonDocument.Parse(game.SavedJson).RootElement.GetProperty("Total").GetSingle();
+        float total = game.Saved.GetProperty("Total").GetSingle();
         Assert.InRange(total, 600f, 602f);
     }
 

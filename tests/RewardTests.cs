@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.Json;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,7 +23,6 @@ public class RewardTests
 
     static string Text(Game game, string name) { return game.Object(name).GetComponent<Text>().text; }
     static bool Interactable(Game game, string name) { return game.Object(name).GetComponent<Button>().interactable; }
-    static JsonElement Saved(Game game) { return JsonDocument.Parse(game.SavedJson).RootElement; }
 
     [Fact]
     public void FreeChestIsClaimedOnceAndCountsDownAfterRestart()
@@ -36,7 +34,7 @@ public class RewardTests
 
         game.Run("rewardClicked", "wait 0.1");
         Assert.True(game.Object("FreeChestPanel").activeSelf);
-        var saved = Saved(game);
+        var saved = game.Saved;
         int reward = int.Parse(Text(game, "rewardText"));
         Assert.True(saved.GetProperty("Total").GetSingle() == 500 + reward || saved.GetProperty("TotalGold").GetInt32() == reward);
         Assert.Equal(DateTime.Now.ToString("yyyyMMdd"), PlayerPrefs.GetInt("_date").ToString());
@@ -109,7 +107,7 @@ public class RewardTests
         game.Run("normalBagClicked");
         Assert.True(game.Object("normalBagPanel").activeSelf);
         int reward = int.Parse(Text(game, "normalBagRewardText"));
-        var saved = Saved(game);
+        var saved = game.Saved;
         Assert.True(saved.GetProperty("Total").GetSingle() == reward || saved.GetProperty("TotalGold").GetInt32() == 50 + reward);
         Assert.False(Interactable(game, "normalBagButton"));
     }
@@ -131,7 +129,7 @@ public class RewardTests
         game.Run("WatchAd");
         Assert.True(game.Object("adRewardPanel").activeSelf);
         int reward = int.Parse(Text(game, "adRewardText"));
-        var saved = Saved(game);
+        var saved = game.Saved;
         Assert.True(reward >= 250 && reward <= 450 && saved.GetProperty("Total").GetSingle() == 500 + reward
             || reward >= 25 && reward <= 75 && saved.GetProperty("TotalGold").GetInt32() == reward);
     }
@@ -159,6 +157,6 @@ public class RewardTests
     {
         var game = new Game().Start();
         game.Run("_50kpointsMethod");
-        Assert.Equal(50500f, Saved(game).GetProperty("Total").GetSingle());
+        Assert.Equal(50500f, game.Saved.GetProperty("Total").GetSingle());
     }
 }
