@@ -291,9 +291,9 @@ public class AIGameManager : MonoBehaviour
         // or an empty entry appears.
         string[] splitNames = nameString.Split(' ');
         // Each AI draws independently, so two or three AIs can get the same name.
-        AI1Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length - 1)].ToString();
-        AI2Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length - 1)].ToString();
-        AI3Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length - 1)].ToString();
+        AI1Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length)].ToString();
+        AI2Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length)].ToString();
+        AI3Name = splitNames[UnityEngine.Random.Range(0, splitNames.Length)].ToString();
     }
 
     /// <summary>

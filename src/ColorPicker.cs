@@ -178,13 +178,17 @@ public class ColorPicker : MonoBehaviour
     public Sprite JETLapisLazuliScreenshot;
     public Sprite JETVoltScreenshot;
     /// <summary>
-    /// Restores saved skins on scene start. Only planes active at this moment read their
-    /// PlayerPrefs key, so a plane that starts inactive keeps its applied field at the Inspector
-    /// value (0 by default) until another method changes it. If more than one plane is active, the
-    /// last block to run wins, and it leaves its sprites and SelectedTextureInt in place.
+    /// Restores saved skins on scene start. Every plane's applied field is read from its
+    /// PlayerPrefs key, so a plane shown later starts from its saved skin; only the active plane's
+    /// sprites and material are set here. If more than one plane is active, the last block to run
+    /// wins, and it leaves its sprites and SelectedTextureInt in place.
     /// </summary>
     void Start()
     {
+        SPPappliedTexture = PlayerPrefs.GetInt("SPPappliedTexture");
+        P47appliedTexture = PlayerPrefs.GetInt("P47appliedTexture");
+        F16appliedTexture = PlayerPrefs.GetInt("F16appliedTexture");
+        JETappliedTexture = PlayerPrefs.GetInt("JETappliedTexture");
         if(SPP.activeInHierarchy == true)
         {
             // PlayerPrefs.GetInt returns 0 when the key is missing, so a first launch shows skin
@@ -1579,10 +1583,12 @@ public class ColorPicker : MonoBehaviour
             {
                 F16.GetComponentInChildren<MeshRenderer>().material.mainTexture = F16TextureThird;
             }
-            // Nothing bounds the F16 index to 0..2, so an out-of-range preview index is stored as
-            // the applied value, and after reloading it matches no F16 texture.
-            F16appliedTexture = SelectedTextureInt;
-            PlayerPrefs.SetInt("F16appliedTexture", F16appliedTexture);
+            // Only the F16's three skins are stored; a slot past them leaves the applied skin.
+            if (SelectedTextureInt <= 2)
+            {
+                F16appliedTexture = SelectedTextureInt;
+                PlayerPrefs.SetInt("F16appliedTexture", F16appliedTexture);
+            }
         }
         else if (JET.activeInHierarchy == true)
         {

@@ -72,6 +72,7 @@ public class DailyReward : MonoBehaviour
             //update player pref timer
             PlayerPrefs.SetString("_timer", TimeManager.sharedInstance.getCurrentTimeNow());
             PlayerPrefs.SetInt("_date", TimeManager.sharedInstance.getCurrentDateNow());
+            _configTimerSettings();
 
         }else if (PlayerPrefs.GetString("_timer") != string.Empty && PlayerPrefs.GetString("_timer") != "Standby"){
             int _timerPrefsDate = PlayerPrefs.GetInt("_date");

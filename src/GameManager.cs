@@ -528,7 +528,7 @@ public class GameManager : MonoBehaviour {
     void PlaceOffscreen(Vector3 screenpos)
     {
         // x and y start as the raw projected values. An axis that is inside the screen keeps its
-        // raw coordinate.
+        // coordinate, x flipped when the point is behind the camera.
         float x = screenpos.x;
         float y = screenpos.y;
         float borderSpace = 20;
@@ -539,6 +539,7 @@ public class GameManager : MonoBehaviour {
         {
             screenpos.x = Screen.width - screenpos.x;
             screenpos.y = -screenpos.y;
+            x = screenpos.x;
         }
         // The four tests are independent. When both x and y are out of range, both are replaced,
         // which puts the marker in a corner.

@@ -40,7 +40,9 @@ public class GooglePlayServices : MonoBehaviour
         yield return new WaitForSeconds(3f);
 
         // authenticate user:
+        bool answered = false;
         Social.localUser.Authenticate((bool success) => {
+            answered = true;
             // handle success or failure
             if (success)
             {
@@ -57,9 +59,8 @@ public class GooglePlayServices : MonoBehaviour
             }
         });
 
-        // The name and picture are filled only if the callback has set isAuthenticated within
-        // these three seconds.
-        yield return new WaitForSeconds(3f);
+        // The name and picture are filled once the callback has answered, however long it takes.
+        yield return new WaitUntil(() => answered);
         if (isAuthenticated)
         {
             GPSNameText.text = Social.localUser.userName;

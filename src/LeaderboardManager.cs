@@ -21,20 +21,10 @@ public class LeaderboardManager : MonoBehaviour
     public Text YourPlayerBestScore;
 
     /// <summary>
-    /// Maps a username to ("time" or "rank" → value). It is never cleared, so names stored for one
-    /// level stay and are listed again when another level is shown. A name seen twice keeps only
-    /// its latest values.
+    /// Maps a username to ("time" or "rank" → value). It is cleared when a board's scores arrive,
+    /// so it holds the last shown level's names only.
     /// </summary>
     private Dictionary<string, Dictionary<string, float>> playerScores;
-    /// <summary>
-    /// These five fields are shared by every level's coroutine. Only one level's list should be
-    /// loading at a time, or names from two levels can mix.
-    /// </summary>
-    private string userOneUsername;
-    private string userTwoUsername;
-    private string userThreeUsername;
-    private string userFourUsername;
-    private string userFiveUsername;
 
     /// <summary>
     /// Starts the list coroutine and the own-entry coroutine side by side, and neither waits for
@@ -93,13 +83,14 @@ public class LeaderboardManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs three steps spaced by one-second waits: load the top players' names, load the top five
-    /// scores, then rebuild the rows. The callbacks are not awaited, so each step reads whatever
-    /// the previous callback has written by the time its wait ends.
+    /// Runs three steps: load the names of the players on the board, load the top five scores, then
+    /// rebuild the rows. Each step waits until the previous step's callback has answered.
     /// </summary>
     public IEnumerator ShowLevel1LeaderboardIngameAllTime()
     {
         yield return new WaitForSeconds(1f);
+        // Names by user id, so each time is paired with the name of the player who set it.
+        Dictionary<string, string> userNames = null;
         Social.LoadScores("LEVEL1_LEADERBOARD_ID", scores => {
             List<string> userIds = new List<string>();
             foreach (IScore score in scores)
@@ -109,50 +100,22 @@ public class LeaderboardManager : MonoBehaviour
             // Distinct drops repeated ids so each profile is requested once.
             Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
             {
-                // Needs at least five profiles. With fewer, indexing throws inside the callback
-                // and the username fields keep the names from the previous load.
-                var userOne = userProfiles[0];
-                userOneUsername = userOne.userName;
-                var userTwo = userProfiles[1];
-                userTwoUsername = userTwo.userName;
-                var userThree = userProfiles[2];
-                userThreeUsername = userThree.userName;
-                var userFour = userProfiles[3];
-                userFourUsername = userFour.userName;
-                var userFive = userProfiles[4];
-                userFiveUsername = userFive.userName;
+                userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
             });
         });
-        // Gives LoadUsers a second to set the username fields, which are used as dictionary keys
-        // below. If they are still null, SetScore throws on the key lookup.
-        yield return new WaitForSeconds(1f);
+        // Waits for LoadUsers to answer, since the names are the dictionary keys below.
+        yield return new WaitUntil(() => userNames != null);
+        bool scoresLoaded = false;
 
-        // Fetches the five best all-time entries. Scores[0] to Scores[4] must all exist, so a
-        // board with fewer than five entries throws here.
+        // Fetches up to the five best all-time entries.
         PlayGamesPlatform.Instance.LoadScores("LEVEL1_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>
             {
-                // Names and scores are paired by position, so profile i must belong to score i for
-                // a time to appear under the right name. The rank is stored as a float beside the
-                // time.
-                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-                SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-                SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+                StoreScores(data.Scores, userNames);
+                scoresLoaded = true;
             });
-        // Gives the score callback a second to fill playerScores before the rows are built from
-        // it.
-        yield return new WaitForSeconds(1f);
+        // Waits for the score callback to fill playerScores before the rows are built from it.
+        yield return new WaitUntil(() => scoresLoaded);
 
         // Delete all others
         while (transform.childCount > 0)
@@ -194,11 +157,12 @@ public class LeaderboardManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Same three timed steps as level 1, against the level 2 board.
+    /// Same three steps as level 1, against the level 2 board.
     /// </summary>
     public IEnumerator ShowLevel2LeaderboardIngameAllTime()
     {
         yield return new WaitForSeconds(1f);
+        Dictionary<string, string> userNames = null;
         Social.LoadScores("LEVEL2_LEADERBOARD_ID", scores => {
             List<string> userIds = new List<string>();
             foreach (IScore score in scores)
@@ -207,40 +171,20 @@ public class LeaderboardManager : MonoBehaviour
             }
             Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
             {
-                var userOne = userProfiles[0];
-                userOneUsername = userOne.userName;
-                var userTwo = userProfiles[1];
-                userTwoUsername = userTwo.userName;
-                var userThree = userProfiles[2];
-                userThreeUsername = userThree.userName;
-                var userFour = userProfiles[3];
-                userFourUsername = userFour.userName;
-                var userFive = userProfiles[4];
-                userFiveUsername = userFive.userName;
+                userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
             });
         });
         
-        yield return new WaitForSeconds(1f);
+        yield return new WaitUntil(() => userNames != null);
+        bool scoresLoaded = false;
 
         PlayGamesPlatform.Instance.LoadScores("LEVEL2_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>
             {
-                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-                SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-                SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+                StoreScores(data.Scores, userNames);
+                scoresLoaded = true;
             });
-        yield return new WaitForSeconds(1f);
+        yield return new WaitUntil(() => scoresLoaded);
 
         // Delete all others
         while (transform.childCount > 0)
@@ -274,11 +218,12 @@ public class LeaderboardManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Same three timed steps as level 1, against the level 3 board.
+    /// Same three steps as level 1, against the level 3 board.
     /// </summary>
     public IEnumerator ShowLevel3LeaderboardIngameAllTime()
     {
         yield return new WaitForSeconds(1f);
+        Dictionary<string, string> userNames = null;
         Social.LoadScores("LEVEL3_LEADERBOARD_ID", scores => {
             List<string> userIds = new List<string>();
             foreach (IScore score in scores)
@@ -287,40 +232,20 @@ public class LeaderboardManager : MonoBehaviour
             }
             Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
             {
-                var userOne = userProfiles[0];
-                userOneUsername = userOne.userName;
-                var userTwo = userProfiles[1];
-                userTwoUsername = userTwo.userName;
-                var userThree = userProfiles[2];
-                userThreeUsername = userThree.userName;
-                var userFour = userProfiles[3];
-                userFourUsername = userFour.userName;
-                var userFive = userProfiles[4];
-                userFiveUsername = userFive.userName;
+                userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
             });
         });
         
-        yield return new WaitForSeconds(1f);
+        yield return new WaitUntil(() => userNames != null);
+        bool scoresLoaded = false;
 
         PlayGamesPlatform.Instance.LoadScores("LEVEL3_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>
             {
-                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-                SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-                SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+                StoreScores(data.Scores, userNames);
+                scoresLoaded = true;
             });
-        yield return new WaitForSeconds(1f);
+        yield return new WaitUntil(() => scoresLoaded);
 
         // Delete all others
         while (transform.childCount > 0)
@@ -353,12 +278,13 @@ public class LeaderboardManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Same three timed steps as level 1, against the level 4 board. The rebuild sits inside a
+    /// Same three steps as level 1, against the level 4 board. The rebuild sits inside a
     /// plain block, which does not change its order.
     /// </summary>
     public IEnumerator ShowLevel4LeaderboardIngameAllTime()
     {
         yield return new WaitForSeconds(1f);
+        Dictionary<string, string> userNames = null;
         Social.LoadScores("LEVEL4_LEADERBOARD_ID", scores => {
             List<string> userIds = new List<string>();
             foreach (IScore score in scores)
@@ -367,41 +293,21 @@ public class LeaderboardManager : MonoBehaviour
             }
             Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
             {
-                var userOne = userProfiles[0];
-                userOneUsername = userOne.userName;
-                var userTwo = userProfiles[1];
-                userTwoUsername = userTwo.userName;
-                var userThree = userProfiles[2];
-                userThreeUsername = userThree.userName;
-                var userFour = userProfiles[3];
-                userFourUsername = userFour.userName;
-                var userFive = userProfiles[4];
-                userFiveUsername = userFive.userName;
+                userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
             });
         });
         
-        yield return new WaitForSeconds(1f);
+        yield return new WaitUntil(() => userNames != null);
+        bool scoresLoaded = false;
 
         PlayGamesPlatform.Instance.LoadScores("LEVEL4_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>
             {
-                SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-                SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-                SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-                SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-                SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-                SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-                SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-                SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-                SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-                SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+                StoreScores(data.Scores, userNames);
+                scoresLoaded = true;
             });
         {
-            yield return new WaitForSeconds(1f);
+            yield return new WaitUntil(() => scoresLoaded);
 
             // Delete all others
             while (transform.childCount > 0)
@@ -436,11 +342,12 @@ YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " s
 }
 
 /// <summary>
-/// Same three timed steps as level 1, against the level 5 board.
+/// Same three steps as level 1, against the level 5 board.
 /// </summary>
 public IEnumerator ShowLevel5LeaderboardIngameAllTime()
 {
 yield return new WaitForSeconds(1f);
+Dictionary<string, string> userNames = null;
 Social.LoadScores("LEVEL5_LEADERBOARD_ID", scores => {
 List<string> userIds = new List<string>();
 foreach (IScore score in scores)
@@ -449,40 +356,20 @@ userIds.Add(score.userID);
 }
 Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
 {
-var userOne = userProfiles[0];
-userOneUsername = userOne.userName;
-var userTwo = userProfiles[1];
-userTwoUsername = userTwo.userName;
-var userThree = userProfiles[2];
-userThreeUsername = userThree.userName;
-var userFour = userProfiles[3];
-userFourUsername = userFour.userName;
-var userFive = userProfiles[4];
-userFiveUsername = userFive.userName;
+userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
 });
 });
         
-yield return new WaitForSeconds(1f);
+yield return new WaitUntil(() => userNames != null);
+bool scoresLoaded = false;
 
 PlayGamesPlatform.Instance.LoadScores("LEVEL5_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
 LeaderboardTimeSpan.AllTime, (data) =>
 {
-SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+StoreScores(data.Scores, userNames);
+scoresLoaded = true;
 });
-yield return new WaitForSeconds(1f);
+yield return new WaitUntil(() => scoresLoaded);
 
 // Delete all others
 while (transform.childCount > 0)
@@ -516,11 +403,12 @@ YourPlayerBestScore.text = (data.PlayerScore.value / 1000f).ToString("f3") + " s
 }
 
 /// <summary>
-/// Same three timed steps as level 1, against the level 6 board.
+/// Same three steps as level 1, against the level 6 board.
 /// </summary>
 public IEnumerator ShowLevel6LeaderboardIngameAllTime()
 {
 yield return new WaitForSeconds(1f);
+Dictionary<string, string> userNames = null;
 Social.LoadScores("LEVEL6_LEADERBOARD_ID", scores => {
 List<string> userIds = new List<string>();
 foreach (IScore score in scores)
@@ -529,40 +417,20 @@ userIds.Add(score.userID);
 }
 Social.LoadUsers(userIds.Distinct().ToArray(), userProfiles =>
 {
-var userOne = userProfiles[0];
-userOneUsername = userOne.userName;
-var userTwo = userProfiles[1];
-userTwoUsername = userTwo.userName;
-var userThree = userProfiles[2];
-userThreeUsername = userThree.userName;
-var userFour = userProfiles[3];
-userFourUsername = userFour.userName;
-var userFive = userProfiles[4];
-userFiveUsername = userFive.userName;
+userNames = userProfiles.ToDictionary(profile => profile.id, profile => profile.userName);
 });
 });
         
-yield return new WaitForSeconds(1f);
+yield return new WaitUntil(() => userNames != null);
+bool scoresLoaded = false;
 
 PlayGamesPlatform.Instance.LoadScores("LEVEL6_LEADERBOARD_ID", LeaderboardStart.TopScores, 5, LeaderboardCollection.Public,
 LeaderboardTimeSpan.AllTime, (data) =>
 {
-SetScore(userOneUsername, "time", data.Scores[0].value / 1000f);
-SetScore(userOneUsername, "rank", data.Scores[0].rank);
-
-SetScore(userTwoUsername, "time", data.Scores[1].value / 1000f);
-SetScore(userTwoUsername, "rank", data.Scores[1].rank);
-
-SetScore(userThreeUsername, "time", data.Scores[2].value / 1000f);
-SetScore(userThreeUsername, "rank", data.Scores[2].rank);
-
-SetScore(userFourUsername, "time", data.Scores[3].value / 1000f);
-SetScore(userFourUsername, "rank", data.Scores[3].rank);
-
-SetScore(userFiveUsername, "time", data.Scores[4].value / 1000f);
-SetScore(userFiveUsername, "rank", data.Scores[4].rank);
+StoreScores(data.Scores, userNames);
+scoresLoaded = true;
 });
-yield return new WaitForSeconds(1f);
+yield return new WaitUntil(() => scoresLoaded);
 
 // Delete all others
 while (transform.childCount > 0)
@@ -584,6 +452,23 @@ playerEntry.transform.Find("LeaderboardName").GetComponent<Text>().text = name;
 playerEntry.transform.Find("LeaderboardScores").GetComponent<Text>().text = GetScore(name, "time").ToString("f3") + " seconds";
 }
 }
+
+    /// <summary>
+    /// Replaces the stored entries with these scores, each under the name of the player who set it.
+    /// A score whose player's profile did not load is left out.
+    /// </summary>
+    private void StoreScores(IScore[] scores, Dictionary<string, string> userNames)
+    {
+        Init();
+        playerScores.Clear();
+        foreach (IScore score in scores)
+        {
+            string userName;
+            if (!userNames.TryGetValue(score.userID, out userName)) continue;
+            SetScore(userName, "time", score.value / 1000f);
+            SetScore(userName, "rank", score.rank);
+        }
+    }
 
     /// <summary>
     /// Used to check if the dictionary is there

@@ -267,10 +267,11 @@ public class LevelSelectScript : MonoBehaviour
             // 3/6" with three objectives done.
             chapterStarsAmountText.text = "      " + loadJson.Chapter1Stars.ToString() + "/6";
 
-            // Exactly one of the blocks for counts 1 to 5 runs, so each block repeats the clearing
-            // of every lower level's requirement object. A count of 0 matches none of them, so
-            // levels 2 to 6 keep the state they had before this call. Only level count+1 gets the
-            // blue unlocked outline (0, 50, 118); lower levels keep the green set above.
+            // Exactly one of the blocks for counts 1 to 5 runs (the last also for 6), so each block
+            // repeats the clearing of every lower level's requirement object. A count of 0 matches
+            // none of them, so levels 2 to 6 keep the state they had before this call. Only level
+            // count+1 gets the blue unlocked outline (0, 50, 118); lower levels keep the green set
+            // above.
             if (loadJson.Chapter1Stars == 1)
             {
                 go_L2Requires.SetActive(false);
@@ -336,7 +337,7 @@ public class LevelSelectScript : MonoBehaviour
                 loadJson.UnlockedCh1L5 = true;
             }
 
-            if (loadJson.Chapter1Stars == 5)
+            if (loadJson.Chapter1Stars >= 5)
             {
                 go_L2Requires.SetActive(false);
                 go_L3Requires.SetActive(false);
@@ -344,7 +345,7 @@ public class LevelSelectScript : MonoBehaviour
                 go_L5Requires.SetActive(false);
                 go_L6Requires.SetActive(false);
 
-                L6Outline.color = new Color32(0, 50, 118, 255);
+                if (loadJson.Chapter1Stars == 5) L6Outline.color = new Color32(0, 50, 118, 255);
 
                 Level2EmptyStarImage.enabled = true;
                 Level3EmptyStarImage.enabled = true;
@@ -352,7 +353,7 @@ public class LevelSelectScript : MonoBehaviour
                 Level5EmptyStarImage.enabled = true;
                 Level6EmptyStarImage.enabled = true;
 
-                L6IndexText.color = Color.white;
+                if (loadJson.Chapter1Stars == 5) L6IndexText.color = Color.white;
                 loadJson.UnlockedCh1L6 = true;
             }
         }
@@ -499,7 +500,7 @@ public class LevelSelectScript : MonoBehaviour
                 loadJson.UnlockedCh2L5 = true;
             }
 
-            if (loadJson.Chapter2Stars == 5)
+            if (loadJson.Chapter2Stars >= 5)
             {
                 go_L2Requires.SetActive(false);
                 go_L3Requires.SetActive(false);
@@ -507,7 +508,7 @@ public class LevelSelectScript : MonoBehaviour
                 go_L5Requires.SetActive(false);
                 go_L6Requires.SetActive(false);
 
-                L6Outline.color = new Color32(0, 50, 118, 255);
+                if (loadJson.Chapter2Stars == 5) L6Outline.color = new Color32(0, 50, 118, 255);
 
                 Level2EmptyStarImage.enabled = true;
                 Level3EmptyStarImage.enabled = true;
@@ -515,7 +516,7 @@ public class LevelSelectScript : MonoBehaviour
                 Level5EmptyStarImage.enabled = true;
                 Level6EmptyStarImage.enabled = true;
 
-                L6IndexText.color = Color.white;
+                if (loadJson.Chapter2Stars == 5) L6IndexText.color = Color.white;
                 loadJson.UnlockedCh2L6 = true;
             }
 
@@ -663,7 +664,7 @@ public class LevelSelectScript : MonoBehaviour
                 loadJson.UnlockedCh3L5 = true;
             }
 
-            if (loadJson.Chapter3Stars == 5)
+            if (loadJson.Chapter3Stars >= 5)
             {
                 go_L2Requires.SetActive(false);
                 go_L3Requires.SetActive(false);
@@ -671,7 +672,7 @@ public class LevelSelectScript : MonoBehaviour
                 go_L5Requires.SetActive(false);
                 go_L6Requires.SetActive(false);
 
-                L6Outline.color = new Color32(0, 50, 118, 255);
+                if (loadJson.Chapter3Stars == 5) L6Outline.color = new Color32(0, 50, 118, 255);
 
                 Level2EmptyStarImage.enabled = true;
                 Level3EmptyStarImage.enabled = true;
@@ -679,7 +680,7 @@ public class LevelSelectScript : MonoBehaviour
                 Level5EmptyStarImage.enabled = true;
                 Level6EmptyStarImage.enabled = true;
 
-                L6IndexText.color = Color.white;
+                if (loadJson.Chapter3Stars == 5) L6IndexText.color = Color.white;
 
                 loadJson.UnlockedCh3L6 = true;
             }
@@ -827,7 +828,7 @@ public class LevelSelectScript : MonoBehaviour
                 loadJson.UnlockedCh4L5 = true;
             }
 
-            if (loadJson.Chapter4Stars == 5)
+            if (loadJson.Chapter4Stars >= 5)
             {
                 go_L2Requires.SetActive(false);
                 go_L3Requires.SetActive(false);
@@ -835,7 +836,7 @@ public class LevelSelectScript : MonoBehaviour
                 go_L5Requires.SetActive(false);
                 go_L6Requires.SetActive(false);
 
-                L6Outline.color = new Color32(0, 50, 118, 255);
+                if (loadJson.Chapter4Stars == 5) L6Outline.color = new Color32(0, 50, 118, 255);
 
                 Level2EmptyStarImage.enabled = true;
                 Level3EmptyStarImage.enabled = true;
@@ -843,7 +844,7 @@ public class LevelSelectScript : MonoBehaviour
                 Level5EmptyStarImage.enabled = true;
                 Level6EmptyStarImage.enabled = true;
 
-                L6IndexText.color = Color.white;
+                if (loadJson.Chapter4Stars == 5) L6IndexText.color = Color.white;
 
                 loadJson.UnlockedCh4L6 = true;
             }

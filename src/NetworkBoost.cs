@@ -251,8 +251,8 @@ public class NetworkBoost : NetworkBehaviour
 
     private IEnumerator ResetSpeed()
     {
-        // This runs up to its yield as soon as StartCoroutine is called, so the speed, colour,
-        // isBoosting and Charges changes take effect in the same call as Booster.
+        // The boost lasts 4.5 seconds, as long as a full charge of the held boost lasts.
+        yield return new WaitForSeconds(4.5f);
         player.speed -= (loadJson.LoadedBoostPower);
         Camera.main.GetComponent<Kino.Motion>().enabled = false;
         player.SpeedText.color = new Color32(255, 180, 0, 255);

@@ -263,9 +263,7 @@ public class PlaneSelection : MonoBehaviour
         // and two models stay visible.
         models[selectedPlane].SetActive(false);
         selectedPlane = 0;
-        // Writing the id here keeps player.id in step with the shown model, even before
-        // ChosenPlane saves it.
-        saveJson.player.id = 0;
+        // player.id keeps the chosen plane until ChosenPlane, so the back button can show it again.
         models[selectedPlane].SetActive(true);
 
         // The gold animations for the other planes are cleared first, so only the newly selected
@@ -346,7 +344,6 @@ public class PlaneSelection : MonoBehaviour
     {
         models[selectedPlane].SetActive(false);
         selectedPlane = 1;
-        saveJson.player.id = 1;
         models[selectedPlane].SetActive(true);
 
         SPPGoldOutlineAnimation.gameObject.SetActive(false);
@@ -423,7 +420,6 @@ public class PlaneSelection : MonoBehaviour
     {
         models[selectedPlane].SetActive(false);
         selectedPlane = 2;
-        saveJson.player.id = 2;
         models[selectedPlane].SetActive(true);
 
         SPPGoldOutlineAnimation.gameObject.SetActive(false);
@@ -498,7 +494,6 @@ public class PlaneSelection : MonoBehaviour
     {
         models[selectedPlane].SetActive(false);
         selectedPlane = 3;
-        saveJson.player.id = 3;
         models[selectedPlane].SetActive(true);
 
         SPPGoldOutlineAnimation.gameObject.SetActive(false);
@@ -598,6 +593,11 @@ public class PlaneSelection : MonoBehaviour
         // The price is only taken here. Affordability is enforced by the button being interactable
         // only when Total is at least 25000. For example, 30000 becomes 5000.
         saveJson.player.Total -= 25000;
+        // As in Start: this plane's unlock button goes, and the others stay usable only while
+        // what is left still pays for them.
+        P47UnlockButton.gameObject.SetActive(false);
+        F16UnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 150000;
+        JETUnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 500000;
         // Select must run before ChosenPlane, because ChosenPlane reads selectedPlane to decide
         // which stats to copy.
         SelectP47();
@@ -611,6 +611,9 @@ public class PlaneSelection : MonoBehaviour
         F16PurpleOutlineAnimation.SetActive(false);
         // The price is taken here, gated by the F16 button's interactable state at 150000 or more.
         saveJson.player.Total -= 150000;
+        F16UnlockButton.gameObject.SetActive(false);
+        P47UnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 25000;
+        JETUnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 500000;
         SelectF16();
         ChosenPlane();
         saveJson.Save();
@@ -622,6 +625,9 @@ public class PlaneSelection : MonoBehaviour
         JETPurpleOutlineAnimation.SetActive(false);
         // The price is taken here, gated by the JET button's interactable state at 500000 or more.
         saveJson.player.Total -= 500000;
+        JETUnlockButton.gameObject.SetActive(false);
+        P47UnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 25000;
+        F16UnlockButton.GetComponent<Button>().interactable &= saveJson.player.Total >= 150000;
         SelectJET();
         ChosenPlane();
         saveJson.Save();

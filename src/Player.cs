@@ -161,8 +161,7 @@ public class Player : MonoBehaviour
             StartCoroutine(CheckpointDelay());
             instantiatedParticleSystem = Instantiate(CheckpointParticle, other.transform.position, other.transform.rotation) as ParticleSystem;
             manager.PlaceIndicators();
-            // Only the particle component is destroyed here, not its GameObject.
-            Destroy(instantiatedParticleSystem, 1.5f);
+            Destroy(instantiatedParticleSystem.gameObject, 1.5f);
             manager.AddCheckpoint();
             // The checkpoint is removed so it cannot be collected again.
             Destroy(other.gameObject);
@@ -185,9 +184,8 @@ public class Player : MonoBehaviour
             return;
         }
 
-        // Hitting ground or water ends the run; there is no delay guard, so repeated contacts can
-        // start Death more than once.
-        if(other.transform.tag == "Terrain" || other.transform.tag == "Water")
+        // Hitting ground or water ends the run, once: Death sets dead, so later contacts are ignored.
+        if((other.transform.tag == "Terrain" || other.transform.tag == "Water") && !dead)
         {
             aeroplaneAudio.StopEngineSound();
             StartCoroutine(Death());

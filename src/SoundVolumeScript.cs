@@ -17,6 +17,12 @@ public class SoundVolumeScript : MonoBehaviour
         musicVolumeSlider.onValueChanged.AddListener(delegate { MusicVolumeChange(); });
     }
 
+    void OnDisable()
+    {
+        // The listener added on enable is taken off again, so it runs once per change.
+        musicVolumeSlider.onValueChanged.RemoveAllListeners();
+    }
+
     void Awake()
     {
         musicVolumeSlider.value = PlayerPrefs.GetFloat("musicVolume", 1f);

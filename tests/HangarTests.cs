@@ -26,6 +26,8 @@ public class HangarTests
         Assert.Contains("image #FFF532FF", game.Run("look SPPButtonOutline"));
         Assert.Contains("image #E600FFFF", game.Run("look P47ButtonOutline"));
 
+        game.Run("SelectF16", "ShowChosenPlaneBackButton");
+        Assert.True(game.Object("SPP").activeSelf);
         game.Run("SelectF16");
         Assert.True(game.Object("F16").activeSelf);
         Assert.False(game.Object("SPP").activeSelf);
@@ -38,17 +40,20 @@ public class HangarTests
     [Fact]
     public void UnlockTakesThePriceAndChoosesThePlane()
     {
-        var game = new Game("{\"id\":0,\"Total\":30000}").Start();
+        var game = new Game("{\"id\":0,\"Total\":160000}").Start();
         Assert.EndsWith(", interactable", game.Run("look P47UnlockButton"));
-        Assert.EndsWith("not interactable", game.Run("look F16UnlockButton"));
+        Assert.EndsWith(", interactable", game.Run("look F16UnlockButton"));
+        Assert.EndsWith("not interactable", game.Run("look JETUnlockButton"));
 
         game.Run("UnlockP47");
-        Assert.Contains("text TotalText: \"5000\"", game.Run("screen"));
+        Assert.Contains("text TotalText: \"135000\"", game.Run("screen"));
+        Assert.Contains("inactive", game.Run("look P47UnlockButton"));
+        Assert.EndsWith("not interactable", game.Run("look F16UnlockButton"));
         Assert.True(game.Object("P47").activeSelf);
         var saved = game.Saved;
         Assert.True(saved.GetProperty("UnlockedP47").GetBoolean());
         Assert.Equal(1, saved.GetProperty("id").GetInt32());
-        Assert.Equal(5000f, saved.GetProperty("Total").GetSingle());
+        Assert.Equal(135000f, saved.GetProperty("Total").GetSingle());
     }
 
     [Fact]
@@ -120,7 +125,7 @@ public class HangarTests
     [Fact]
     public void PaintIsPreviewedAppliedBoughtAndKeptAfterRestart()
     {
-        var game = new Game("{\"id\":0,\"TotalGold\":1000}").Start();
+        var game = new Game("{\"id\":0,\"TotalGold\":2000,\"UnlockedP47\":true}").Start();
         game.Run("ShowColorChangePanel", "ChangeTexture 2");
         Assert.Contains("texture SPPMaterialMorningSun", game.Run("look SPP"));
         Assert.Contains("image #00B400FF", game.Run("look Texture3Outline"));
@@ -130,12 +135,14 @@ public class HangarTests
         game.Run("ChangeTexture 3", "ActivateBuyColorPanel");
         Assert.True(game.Object("colorBuyPanel").activeSelf);
         game.Run("BuyColorChange", "ApplyColorToPlane");
-        Assert.Equal(250, game.Saved.GetProperty("TotalGold").GetInt32());
+        Assert.Equal(1250, game.Saved.GetProperty("TotalGold").GetInt32());
         Assert.Contains("image #2080FFFF", game.Run("look Texture4Outline"));
+        game.Run("SelectP47", "ChangingPlaneOutlineColorChange", "ChangeTexture 1", "ActivateBuyColorPanel", "BuyColorChange", "ApplyColorToPlane");
 
         PlayerPrefs.Save();
         game.Start();
         Assert.Contains("texture SPPMaterialCodeRed", game.Run("look SPP"));
+        Assert.Contains("texture P47MaterialCheckCleanTexture", game.Run("SelectP47", "ChangingPlaneOutlineColorChange", "look P47"));
     }
 
     [Fact]

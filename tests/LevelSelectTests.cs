@@ -42,6 +42,17 @@ public class LevelSelectTests
     }
 
     [Fact]
+    public void FinishedChapterShowsEveryLevelOpenAndDone()
+    {
+        var game = new Game("{\"id\":0,\"isCh1L1ObjectiveDone\":true,\"isCh1L2ObjectiveDone\":true,\"isCh1L3ObjectiveDone\":true,\"isCh1L4ObjectiveDone\":true,\"isCh1L5ObjectiveDone\":true,\"isCh1L6ObjectiveDone\":true}").Start();
+        string shown = game.Run("ShowChapter1Panel", "StartingMethodForLevelSelect", "look go_L2Requires", "look go_L6Requires", "look Level6EmptyStarImage", "look L6Outline");
+        Assert.Contains("look go_L2Requires: inactive", shown);
+        Assert.Contains("look go_L6Requires: inactive", shown);
+        Assert.DoesNotContain("(disabled)", shown);
+        Assert.Contains("look L6Outline: active, image #00C800FF", shown);
+    }
+
+    [Fact]
     public void LevelNeedsOneStarLessThanItsNumber()
     {
         var game = new Game("{\"id\":0,\"isCh1L1ObjectiveDone\":true}").Start();

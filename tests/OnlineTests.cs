@@ -75,8 +75,13 @@ public class OnlineTests
         var game = Race();
         Assert.Contains("image #000000FF", game.Run("wait 19", "look BoostButton"));
         Assert.Contains("image #00FF00FF", game.Run("wait 1.5", "look BoostButton"));
-        Assert.Contains("image #000000FF", game.Run("NetworkBoost.Booster", "wait 0.1", "look BoostButton"));
-        Assert.Contains("image #00FF00FF", game.Run("wait 20", "look BoostButton"));
+        var player = game.Object("Player").GetComponent<NetworkPlayer>();
+        float speed = player.speed;
+        Assert.Contains("image #00C8FFFF", game.Run("NetworkBoost.Booster", "wait 0.1", "look BoostButton"));
+        Assert.InRange(player.speed - speed, 9.5f, 10.5f);
+        Assert.Contains("image #000000FF", game.Run("wait 4.5", "look BoostButton"));
+        Assert.InRange(player.speed - speed, -0.5f, 0.5f);
+        Assert.Contains("image #00FF00FF", game.Run("wait 16", "look BoostButton"));
         Vector3 plane = game.Object("Player").transform.position;
         Vector3 camera = game.Object("Main Camera").transform.position;
         Assert.True(plane.z > 5000);

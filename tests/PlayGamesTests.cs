@@ -72,6 +72,15 @@ public class PlayGamesTests : IDisposable
     }
 
     [Fact]
+    public void NextBoardReplacesTheRowsAndMayHaveFewerThanFive()
+    {
+        var game = SignedIn("Player", "{\"LEVEL1_LEADERBOARD_ID\":[" + string.Join(",", Row("Ann", 2000), Row("Bob", 1000), Row("Cy", 3000), Row("Dee", 4000), Row("Eve", 5000)) +
+            "],\"LEVEL2_LEADERBOARD_ID\":[" + string.Join(",", Row("Fay", 30000), Row("Player", 25000)) + "]}");
+        game.Run("ShowLevel1AllTimeLeaderboard", "ShowLevel2AllTimeLeaderboard", "wait 4");
+        Assert.Equal(new[] { "1 Player 25.000 seconds", "2 Fay 30.000 seconds" }, Rows(game));
+    }
+
+    [Fact]
     public void OwnEntryShownWhenOutsideTopFive()
     {
         var game = SignedIn("Zed", Board(Row("Zed", 99000), Row("Ann", 2000), Row("Bob", 1000), Row("Cy", 3000), Row("Dee", 4000), Row("Eve", 5000)));

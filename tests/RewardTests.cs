@@ -38,6 +38,8 @@ public class RewardTests
         int reward = int.Parse(Text(game, "rewardText"));
         Assert.True(saved.GetProperty("Total").GetSingle() == 500 + reward || saved.GetProperty("TotalGold").GetInt32() == reward);
         Assert.Equal(DateTime.Now.ToString("yyyyMMdd"), PlayerPrefs.GetInt("_date").ToString());
+        game.Run("wait 1");
+        Assert.Matches(@"^23:59:5\d$", Text(game, "freeChestText"));
 
         PlayerPrefs.Save();
         game.Start();
