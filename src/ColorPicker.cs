@@ -185,16 +185,15 @@ public class ColorPicker : MonoBehaviour
     /// </summary>
     void Start()
     {
+        // PlayerPrefs.GetInt returns 0 when the key is missing, so a first launch shows skin 0. A
+        // stored value outside 0..5 matches no branch below: the material stays as it is, and
+        // selectedTexture keeps its previous value.
         SPPappliedTexture = PlayerPrefs.GetInt("SPPappliedTexture");
         P47appliedTexture = PlayerPrefs.GetInt("P47appliedTexture");
         F16appliedTexture = PlayerPrefs.GetInt("F16appliedTexture");
         JETappliedTexture = PlayerPrefs.GetInt("JETappliedTexture");
         if(SPP.activeInHierarchy == true)
         {
-            // PlayerPrefs.GetInt returns 0 when the key is missing, so a first launch shows skin
-            // 0. A stored value outside 0..5 matches no branch below: the material stays as it is,
-            // and selectedTexture keeps its previous value.
-            SPPappliedTexture = PlayerPrefs.GetInt("SPPappliedTexture");
             Texture1Image.sprite = SPPWhitePearlTextureSprite;
             Texture2Image.sprite = SPPGreenAppleTextureSprite;
             Texture3Image.sprite = SPPMorningSunTextureSprite;
@@ -248,7 +247,6 @@ public class ColorPicker : MonoBehaviour
         // active, both blocks would run and the P47 sprites would overwrite the SPP ones.
         if (P47.activeInHierarchy == true)
         {
-            P47appliedTexture = PlayerPrefs.GetInt("P47appliedTexture");
             Texture1Image.sprite = P47TextureDarkGreenCleanSprite;
             Texture2Image.sprite = P47TextureCheckCleanSprite;
             Texture3Image.sprite = P47TextureIceColdSprite;
@@ -292,7 +290,6 @@ public class ColorPicker : MonoBehaviour
             // F16 has only three skins, so only slots 1 to 3 receive sprites. Slots 4 to 6 keep
             // whatever sprite they held before, whether from the Inspector or from the last plane
             // shown.
-            F16appliedTexture = PlayerPrefs.GetInt("F16appliedTexture");
             Texture1Image.sprite = F16TextureFirstSprite;
             Texture2Image.sprite = F16TextureSecondSprite;
             Texture3Image.sprite = F16TextureThirdSprite;
@@ -318,7 +315,6 @@ public class ColorPicker : MonoBehaviour
         }
         if (JET.activeInHierarchy == true)
         {
-            JETappliedTexture = PlayerPrefs.GetInt("JETappliedTexture");
             Texture1Image.sprite = JETMaterialCosmicBlueSprite;
             Texture2Image.sprite = JETMaterialEmeraldSprite;
             Texture3Image.sprite = JETMaterialBloodSprite;
