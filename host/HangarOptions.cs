@@ -1,4 +1,4 @@
-// Scene 0's options, quit and sounds (jobs M14, M15, M17): the options panel with the resolution
+// Scene 0's options, quit and sounds: the options panel with the resolution
 // labels and the music slider, the panels ApplicationQuit checks before Escape opens quitPanel,
 // and the buying sounds' own AudioSources.
 using System.Linq;

@@ -1,4 +1,4 @@
-// Scene 0's rewards (jobs M8 to M11): DailyReward and TimeManager (made by Hangar()) with the free
+// Scene 0's rewards: DailyReward and TimeManager (made by Hangar()) with the free
 // chest, normal bag and ad buttons, their texts and images, and the panels that show the rewards.
 using System;
 using System.Linq;

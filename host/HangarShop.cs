@@ -1,4 +1,4 @@
-// The shop, paint and plane-choice parts of the hangar (scene 0, jobs M1 to M6), as the scene saves
+// The shop, paint and plane-choice parts of the hangar (scene 0), as the scene saves
 // them: each upgrade tab holds its five stage boxes, step and price labels, outlines and purchase
 // button, the paint tab its six skin slots; each confirm panel (twenty stages and the paint) has a
 // buy button that also closes it and Tint; the tab underlines and backgrounds, the plane buttons'

@@ -1364,17 +1364,17 @@ public class ColorPicker : MonoBehaviour
     }
 
     /// <summary>
-    /// UI entry point for a slot button. Texture is the slot index counted from 0, not from 1. It
+    /// UI entry point for a slot button. textureIndex is the slot index counted from 0, not from 1. It
     /// previews that skin on the active plane without saving anything, so leaving without applying
     /// can still restore the saved skin. An index with no matching skin (for example, 3 to 5 on
     /// F16) still becomes SelectedTextureInt: the mesh is unchanged, but the outline code will mark
     /// that slot green.
     /// </summary>
-    public void ChangeTexture(int Texture)
+    public void ChangeTexture(int textureIndex)
     {
         // This assignment must happen before SetTexturesOutlines is called at the end, because
         // that method reads it to find the green slot.
-        SelectedTextureInt = Texture;
+        SelectedTextureInt = textureIndex;
         if (SPP.activeInHierarchy == true)
         {
             if (SelectedTextureInt == 0)

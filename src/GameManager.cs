@@ -443,11 +443,11 @@ public class GameManager : MonoBehaviour {
 
         yield return new WaitForSeconds(1.5f);
         float rate = 1.75f;
-        float end = 0f;
+        float progress = 0f;
 
-        while (end < 6f)
+        while (progress < 6f)
         {
-            end += rate * Time.deltaTime;
+            progress += rate * Time.deltaTime;
             yield return null;
         }
 
@@ -573,8 +573,7 @@ public class GameManager : MonoBehaviour {
         // finishTime is copied before isLevelFinished is set, so the displayed time matches the
         // clock at the moment of the win.
         finishTime = time;
-        TimeSpan ts = TimeSpan.FromSeconds(finishTime);
-        FinishTime.text = ts.ToString("mm\\:ss\\:fff");
+        FinishTime.text = TimeSpan.FromSeconds(finishTime).ToString("mm\\:ss\\:fff");
 
         // SetScores runs before the reward animation. Any place and reward values it writes are
         // ready when WinCoroutine reads them about 3 s later.

@@ -120,11 +120,11 @@ public class LeaderboardManager : MonoBehaviour
         // Delete all others
         while (transform.childCount > 0)
         {
-            var gameObject = transform.GetChild(0);
+            var child = transform.GetChild(0);
             // Destroy only takes effect at the end of the frame, so the child is detached first.
             // Otherwise childCount would not drop and this loop would never end.
-            gameObject.SetParent(null);
-            Destroy(gameObject.gameObject);
+            child.SetParent(null);
+            Destroy(child.gameObject);
         }
 
         // Sorts by ascending time so the fastest player comes first. A name with no "time" entry
@@ -189,9 +189,9 @@ public class LeaderboardManager : MonoBehaviour
         // Delete all others
         while (transform.childCount > 0)
         {
-            var gameObject = transform.GetChild(0);
-            gameObject.SetParent(null);
-            Destroy(gameObject.gameObject);
+            var child = transform.GetChild(0);
+            child.SetParent(null);
+            Destroy(child.gameObject);
         }
 
         var names = GetPlayerNames("time");
@@ -250,9 +250,9 @@ public class LeaderboardManager : MonoBehaviour
         // Delete all others
         while (transform.childCount > 0)
         {
-            var gameObject = transform.GetChild(0);
-            gameObject.SetParent(null);
-            Destroy(gameObject.gameObject);
+            var child = transform.GetChild(0);
+            child.SetParent(null);
+            Destroy(child.gameObject);
         }
 
         var names = GetPlayerNames("time");
@@ -312,9 +312,9 @@ public class LeaderboardManager : MonoBehaviour
             // Delete all others
             while (transform.childCount > 0)
             {
-                var gameObject = transform.GetChild(0);
-                gameObject.SetParent(null);
-                Destroy(gameObject.gameObject);
+                var child = transform.GetChild(0);
+                child.SetParent(null);
+                Destroy(child.gameObject);
             }
 
             var names = GetPlayerNames("time");
@@ -374,9 +374,9 @@ yield return new WaitUntil(() => scoresLoaded);
 // Delete all others
 while (transform.childCount > 0)
 {
-var gameObject = transform.GetChild(0);
-gameObject.SetParent(null);
-Destroy(gameObject.gameObject);
+var child = transform.GetChild(0);
+child.SetParent(null);
+Destroy(child.gameObject);
 }
 
 var names = GetPlayerNames("time");
@@ -435,9 +435,9 @@ yield return new WaitUntil(() => scoresLoaded);
 // Delete all others
 while (transform.childCount > 0)
 {
-var gameObject = transform.GetChild(0);
-gameObject.SetParent(null);
-Destroy(gameObject.gameObject);
+var child = transform.GetChild(0);
+child.SetParent(null);
+Destroy(child.gameObject);
 }
 
 var names = GetPlayerNames("time");

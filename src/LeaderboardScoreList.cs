@@ -23,11 +23,11 @@ public class LeaderboardScoreList : MonoBehaviour
         // Destroy all existing Leaderboard ui
         while (transform.childCount > 0)
         {
-            Transform c = transform.GetChild(0);
+            Transform child = transform.GetChild(0);
             // Detaching before Destroy matters because Destroy only takes effect at frame end;
             // without it childCount never drops and the loop never ends.
-            c.SetParent(null);
-            Destroy(c.gameObject);
+            child.SetParent(null);
+            Destroy(child.gameObject);
         }
 
         // Instantiate list of players
@@ -37,16 +37,16 @@ public class LeaderboardScoreList : MonoBehaviour
         foreach (string playerName in playerNames)
         {
             // Instantiate UI for each player and set scores
-            GameObject g = Instantiate(playerEntryPrefab);
-            g.transform.SetParent(transform);
+            GameObject playerEntry = Instantiate(playerEntryPrefab);
+            playerEntry.transform.SetParent(transform);
 
-            g.transform.Find("PlayerPos").GetComponent<Text>().text = aiGameManager.GetScore(playerName, "rank").ToString();
-            g.transform.Find("PlayerName").GetComponent<Text>().text = playerName;
+            playerEntry.transform.Find("PlayerPos").GetComponent<Text>().text = aiGameManager.GetScore(playerName, "rank").ToString();
+            playerEntry.transform.Find("PlayerName").GetComponent<Text>().text = playerName;
 
-            TimeSpan t = TimeSpan.FromSeconds(aiGameManager.GetScore(playerName, "time"));
+            TimeSpan playerTime = TimeSpan.FromSeconds(aiGameManager.GetScore(playerName, "time"));
             // The format covers minutes, seconds and milliseconds only, so whole hours are dropped
             // from longer times.
-            g.transform.Find("PlayerTime").GetComponent<Text>().text = t.ToString(@"mm\:ss\:fff") + "s";
+            playerEntry.transform.Find("PlayerTime").GetComponent<Text>().text = playerTime.ToString(@"mm\:ss\:fff") + "s";
         }
     }
 }

@@ -889,15 +889,15 @@ public class LevelSelectScript : MonoBehaviour
                 // -15 (red) and 145 or more gives zero or above, which keeps the default green. If
                 // currentAP carries a fraction, the cast drops it, so 144.9 counts as 144 and
                 // gives -1.
-                int ap = (int)loadJson.currentAP - 145;
+                int apMargin = (int)loadJson.currentAP - 145;
 
                 // The narrow range, -1 to -10, must be tested first. The following else-if catches
                 // every negative value that is left over.
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -916,13 +916,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level2ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 155;
+                int apMargin = (int)loadJson.currentAP - 155;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -953,13 +953,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level3ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 166;
+                int apMargin = (int)loadJson.currentAP - 166;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -987,13 +987,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level4ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 176;
+                int apMargin = (int)loadJson.currentAP - 176;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1020,13 +1020,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level5ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 187;
+                int apMargin = (int)loadJson.currentAP - 187;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1052,13 +1052,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level6ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 197;
+                int apMargin = (int)loadJson.currentAP - 197;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1091,13 +1091,13 @@ public class LevelSelectScript : MonoBehaviour
 
                 // Chapter 2 suggested values continue from chapter 1: its first level uses the
                 // same 197 as chapter 1's sixth level, then rise to 250.
-                int ap = (int)loadJson.currentAP - 197;
+                int apMargin = (int)loadJson.currentAP - 197;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1114,13 +1114,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level2ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 208;
+                int apMargin = (int)loadJson.currentAP - 208;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1149,13 +1149,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level3ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 218;
+                int apMargin = (int)loadJson.currentAP - 218;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1183,13 +1183,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level4ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 229;
+                int apMargin = (int)loadJson.currentAP - 229;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1217,13 +1217,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level5ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 239;
+                int apMargin = (int)loadJson.currentAP - 239;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1251,13 +1251,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level6ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 250;
+                int apMargin = (int)loadJson.currentAP - 250;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1288,13 +1288,13 @@ public class LevelSelectScript : MonoBehaviour
                 levelPressedController.Play("Level1ScaleAnim");
 
                 // Chapter 3 suggested values run from 255 to 303.
-                int ap = (int)loadJson.currentAP - 255;
+                int apMargin = (int)loadJson.currentAP - 255;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1311,13 +1311,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level2ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 261;
+                int apMargin = (int)loadJson.currentAP - 261;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1345,13 +1345,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level3ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 271;
+                int apMargin = (int)loadJson.currentAP - 271;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1379,13 +1379,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level4ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 282;
+                int apMargin = (int)loadJson.currentAP - 282;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1413,13 +1413,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level5ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 292;
+                int apMargin = (int)loadJson.currentAP - 292;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1447,13 +1447,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level6ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 303;
+                int apMargin = (int)loadJson.currentAP - 303;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1484,13 +1484,13 @@ public class LevelSelectScript : MonoBehaviour
                 levelPressedController.Play("Level1ScaleAnim");
 
                 // Chapter 4 starts at 303, the same as chapter 3's sixth level, and rises to 355.
-                int ap = (int)loadJson.currentAP - 303;
+                int apMargin = (int)loadJson.currentAP - 303;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1507,13 +1507,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level2ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 314;
+                int apMargin = (int)loadJson.currentAP - 314;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1541,13 +1541,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level3ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 324;
+                int apMargin = (int)loadJson.currentAP - 324;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1575,13 +1575,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level4ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 335;
+                int apMargin = (int)loadJson.currentAP - 335;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1609,13 +1609,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level5ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 345;
+                int apMargin = (int)loadJson.currentAP - 345;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }
@@ -1643,13 +1643,13 @@ public class LevelSelectScript : MonoBehaviour
             {
                 levelPressedController.Play("Level6ScaleAnim");
 
-                int ap = (int)loadJson.currentAP - 355;
+                int apMargin = (int)loadJson.currentAP - 355;
 
-                if (ap < 0 && ap >= -10)
+                if (apMargin < 0 && apMargin >= -10)
                 {
                     suggestedApImage.color = new Color32(255, 150, 0, 255);
                 }
-                else if (ap < 0)
+                else if (apMargin < 0)
                 {
                     suggestedApImage.color = new Color32(200, 0, 0, 255);
                 }

@@ -310,15 +310,15 @@ public class NetworkGameManager : NetworkBehaviour
     }
 
     /// <summary>
-    /// end rises by 1.75 per second until it reaches 6, so Tint is switched off after about 3.4 s.
+    /// progress rises by 1.75 per second until it reaches 6, so Tint is switched off after about 3.4 s.
     /// </summary>
     private IEnumerator StartFadeToClear()
     {
         float rate = 1.75f;
-        float end = 0.0f;
-        while (end < 6.0f)
+        float progress = 0.0f;
+        while (progress < 6.0f)
         {
-            end += rate * Time.deltaTime;
+            progress += rate * Time.deltaTime;
             yield return null;
         }
         Tint.gameObject.SetActive(false);
@@ -502,8 +502,8 @@ public class NetworkGameManager : NetworkBehaviour
         // 100 and Score 50 at 60 fps add about 0.83 per frame. The loop can end up to one frame's
         // step past 150, and that value is what gets saved. The loop ends only when Score is
         // greater than zero.
-        float TotalTemp = control.Total + control.Score;
-        while (control.Total < TotalTemp)
+        float targetTotal = control.Total + control.Score;
+        while (control.Total < targetTotal)
         {
             control.Total += control.Score * Time.deltaTime;
             yield return null;
@@ -634,8 +634,8 @@ public class NetworkGameManager : NetworkBehaviour
         control.TotalText.fontSize = 37;
         // Points are added on a loss too, counted at the same rate and saved the same way as on a
         // win.
-        float TotalTemp = control.Total + control.Score;
-        while (control.Total < TotalTemp)
+        float targetTotal = control.Total + control.Score;
+        while (control.Total < targetTotal)
         {
             control.Total += control.Score * Time.deltaTime;
             yield return null;

@@ -159,7 +159,7 @@ public class Player : MonoBehaviour
         if (other.transform.tag == "Checkpoint" && transform.tag == "Player" && checkpointDelay == false)
         { 
             StartCoroutine(CheckpointDelay());
-            instantiatedParticleSystem = Instantiate(CheckpointParticle, other.transform.position, other.transform.rotation) as ParticleSystem;
+            instantiatedParticleSystem = Instantiate(CheckpointParticle, other.transform.position, other.transform.rotation);
             manager.PlaceIndicators();
             Destroy(instantiatedParticleSystem.gameObject, 1.5f);
             manager.AddCheckpoint();
@@ -175,7 +175,7 @@ public class Player : MonoBehaviour
         {
             manager.WinLevel();
             StartCoroutine(CheckpointDelay());
-            instantiatedParticleSystem = Instantiate(GoalParticle, other.transform.position, other.transform.rotation) as ParticleSystem;
+            instantiatedParticleSystem = Instantiate(GoalParticle, other.transform.position, other.transform.rotation);
             AIgameManager.lbScoreList.UpdateLeaderboard();
             source.PlayGoalAudioClip();
             // The player object is destroyed at once, so the CheckpointDelay coroutine started

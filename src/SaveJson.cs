@@ -318,7 +318,7 @@ public partial class SaveJson : MonoBehaviour
 
             /// SPEED UPGRADE HIGHLIGHT SYSTEM
 
-            if (loadJson.Total >= 500 && !player.BoughtSPPStage1Speed) // If the amount of coins is greater than or equal to the price of the Stage1Speed modification box, and the player doesn't have it...
+            if (loadJson.Total >= SPPFirstStageUpgradePrice && !player.BoughtSPPStage1Speed) // If the amount of coins is greater than or equal to the price of the Stage1Speed modification box, and the player doesn't have it...
             {
                 // Reached when Total is at least 500 and Stage 1 speed isn't bought; a Total of
                 // exactly 500 qualifies because the test is >=. The else if chain lets only the
@@ -330,7 +330,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 1000 && !player.BoughtSPPStage2Speed) // If the amount of coins is greater than or equal to the price of the Stage2Speed modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPSecondStageUpgradePrice && !player.BoughtSPPStage2Speed) // If the amount of coins is greater than or equal to the price of the Stage2Speed modification box, and the player doesn't have it...
             {
                 // Reached only after the Stage 1 test failed, either because Stage 1 is bought or
                 // because Total is below 500. In the second case Total is also below 1000, so this
@@ -342,7 +342,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 2000 && !player.BoughtSPPStage3Speed) // If the amount of coins is greater than or equal to the price of the Stage3Speed modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPThirdStageUpgradePrice && !player.BoughtSPPStage3Speed) // If the amount of coins is greater than or equal to the price of the Stage3Speed modification box, and the player doesn't have it...
             {
                 // Example: Stages 1 and 2 bought, Total 2500. The first two tests fail on their
                 // bought flags, 2500 >= 2000 passes, and Stage 3 turns green while Stages 4 and 5
@@ -351,7 +351,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 3500 && !player.BoughtSPPStage4Speed) // If the amount of coins is greater than or equal to the price of the Stage4Speed modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPForthStageUpgradePrice && !player.BoughtSPPStage4Speed) // If the amount of coins is greater than or equal to the price of the Stage4Speed modification box, and the player doesn't have it...
             {
                 // Example where nothing lights: Stages 1 to 3 bought and Total 3000. This test
                 // fails because 3000 is below 3500, and the Stage 5 test fails because 3000 is
@@ -360,7 +360,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 5500 && !player.BoughtSPPStage5Speed) // If the amount of coins is greater than or equal to the price of the Stage5Speed modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPFifthStageUpgradePrice && !player.BoughtSPPStage5Speed) // If the amount of coins is greater than or equal to the price of the Stage5Speed modification box, and the player doesn't have it...
             {
                 // Reaching this with Total at 5500 or more means the four earlier tests failed on
                 // their flags, so Stages 1 to 4 are bought. With all five bought every test fails
@@ -372,7 +372,7 @@ public partial class SaveJson : MonoBehaviour
 
             /// HANDLING UPGRADE HIGHLIGHT SYSTEM /////////////////////////////////////
 
-            if (loadJson.Total >= 500 && !player.BoughtSPPStage1Handling) // If the amount of coins is greater than or equal to the price of the Stage1Handling modification box, and the player doesn't have it...
+            if (loadJson.Total >= SPPFirstStageUpgradePrice && !player.BoughtSPPStage1Handling) // If the amount of coins is greater than or equal to the price of the Stage1Handling modification box, and the player doesn't have it...
             {
                 // Starts with its own if rather than else if, so handling is checked even when a
                 // speed box already went green. Each category adds at most one green box, so up to
@@ -381,16 +381,16 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 1000 && !player.BoughtSPPStage2Handling) // If the amount of coins is greater than or equal to the price of the Stage2Handling modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPSecondStageUpgradePrice && !player.BoughtSPPStage2Handling) // If the amount of coins is greater than or equal to the price of the Stage2Handling modification box, and the player doesn't have it...
             {
-                // The same five literal thresholds as the speed chain, 500, 1000, 2000, 3500 and
-                // 5500, are repeated in each Spitfire category, so a price change has to be made
-                // in all four chains.
+                // The same five thresholds as the speed chain, 500, 1000, 2000, 3500 and 5500 from
+                // the SPP price fields, are read in each Spitfire category, so a price change in
+                // a field reaches all four chains.
                 modificationPanels.Stage2HandlingBox.color = new Color32(0, 220, 0, 255); // Highlight the Stage2Handling modification box, it shows that the player can afford it, and can buy it
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 2000 && !player.BoughtSPPStage3Handling) // If the amount of coins is greater than or equal to the price of the Stage3Handling modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPThirdStageUpgradePrice && !player.BoughtSPPStage3Handling) // If the amount of coins is greater than or equal to the price of the Stage3Handling modification box, and the player doesn't have it...
             {
                 // Example: Handling Stage 1 bought, Stage 2 not, Total 1500. Stage 2 passes at
                 // 1000 and the chain stops, so Stage 3 is never tested even if it were affordable
@@ -399,7 +399,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 3500 && !player.BoughtSPPStage4Handling) // If the amount of coins is greater than or equal to the price of the Stage4Handling modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPForthStageUpgradePrice && !player.BoughtSPPStage4Handling) // If the amount of coins is greater than or equal to the price of the Stage4Handling modification box, and the player doesn't have it...
             {
                 // A cheaper unbought stage always wins over this one: with Total 4000 and Stage 1
                 // not bought, Stage 1 is green and this Stage 4 test is skipped even though 4000
@@ -408,7 +408,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 5500 && !player.BoughtSPPStage5Handling) // If the amount of coins is greater than or equal to the price of the Stage5Handling modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPFifthStageUpgradePrice && !player.BoughtSPPStage5Handling) // If the amount of coins is greater than or equal to the price of the Stage5Handling modification box, and the player doesn't have it...
             {
                 modificationPanels.Stage5HandlingBox.color = new Color32(0, 220, 0, 255); // Highlight the Stage5Handling modification box, it shows that the player can afford it, and can buy it
                 // This is the same icon field set by the speed chain, so a second category setting
@@ -420,7 +420,7 @@ public partial class SaveJson : MonoBehaviour
 
             /// BOOST POWER UPGRADE HIGHLIGHT SYSTEM /////////////////////////////////
 
-            if (loadJson.Total >= 500 && !player.BoughtSPPStage1BoostPower) // If the amount of coins is greater than or equal to the price of the Stage1BoostPower modification box, and the player doesn't have it...
+            if (loadJson.Total >= SPPFirstStageUpgradePrice && !player.BoughtSPPStage1BoostPower) // If the amount of coins is greater than or equal to the price of the Stage1BoostPower modification box, and the player doesn't have it...
             {
                 // Total is only read, never reduced, in these tests, so the same coins can make
                 // one box green in every category at once. Example: Total 600 with nothing bought
@@ -429,7 +429,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 1000 && !player.BoughtSPPStage2BoostPower) // If the amount of coins is greater than or equal to the price of the Stage2BoostPower modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPSecondStageUpgradePrice && !player.BoughtSPPStage2BoostPower) // If the amount of coins is greater than or equal to the price of the Stage2BoostPower modification box, and the player doesn't have it...
             {
                 // Example: Boost Power Stage 1 bought, Total 999. Because 999 is below 1000 this
                 // fails, the higher stages fail too, and the row gets no green box.
@@ -437,7 +437,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 2000 && !player.BoughtSPPStage3BoostPower) // If the amount of coins is greater than or equal to the price of the Stage3BoostPower modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPThirdStageUpgradePrice && !player.BoughtSPPStage3BoostPower) // If the amount of coins is greater than or equal to the price of the Stage3BoostPower modification box, and the player doesn't have it...
             {
                 // Example: Boost Power Stages 1 and 2 bought, Total exactly 2000. This test passes
                 // on the equal price and Stage 3 turns green.
@@ -445,13 +445,13 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 3500 && !player.BoughtSPPStage4BoostPower) // If the amount of coins is greater than or equal to the price of the Stage4BoostPower modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPForthStageUpgradePrice && !player.BoughtSPPStage4BoostPower) // If the amount of coins is greater than or equal to the price of the Stage4BoostPower modification box, and the player doesn't have it...
             {
                 modificationPanels.Stage4BoostPowerBox.color = new Color32(0, 220, 0, 255); // Highlight the Stage4BoostPower modification box, it shows that the player can afford it, and can buy it
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 5500 && !player.BoughtSPPStage5BoostPower) // If the amount of coins is greater than or equal to the price of the Stage5BoostPower modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPFifthStageUpgradePrice && !player.BoughtSPPStage5BoostPower) // If the amount of coins is greater than or equal to the price of the Stage5BoostPower modification box, and the player doesn't have it...
             {
                 // Stage 5 is the only one priced at 5500, so it can turn green only when Total
                 // reaches 5500 and Stages 1 to 4 are all bought.
@@ -462,7 +462,7 @@ public partial class SaveJson : MonoBehaviour
 
             /// ACCELERATION UPGRADE HIGHLIGHT SYSTEM ////////////////////////////////////
 
-            if (loadJson.Total >= 500 && !player.BoughtSPPStage1Acceleration) // If the amount of coins is greater than or equal to the price of the Stage1Acceleration modification box, and the player doesn't have it...
+            if (loadJson.Total >= SPPFirstStageUpgradePrice && !player.BoughtSPPStage1Acceleration) // If the amount of coins is greater than or equal to the price of the Stage1Acceleration modification box, and the player doesn't have it...
             {
                 // Final Spitfire chain. After it, the icon is true if any of the four chains found
                 // an affordable unbought stage and false otherwise, since it was cleared at the
@@ -471,7 +471,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 1000 && !player.BoughtSPPStage2Acceleration) // If the amount of coins is greater than or equal to the price of the Stage2Acceleration modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPSecondStageUpgradePrice && !player.BoughtSPPStage2Acceleration) // If the amount of coins is greater than or equal to the price of the Stage2Acceleration modification box, and the player doesn't have it...
             {
                 // Example: Acceleration Stage 1 bought, Total 1000. The test 1000 >= 1000 passes
                 // and Stage 2 goes green.
@@ -479,7 +479,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 2000 && !player.BoughtSPPStage3Acceleration) // If the amount of coins is greater than or equal to the price of the Stage3Acceleration modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPThirdStageUpgradePrice && !player.BoughtSPPStage3Acceleration) // If the amount of coins is greater than or equal to the price of the Stage3Acceleration modification box, and the player doesn't have it...
             {
                 // Example: Stage 1 unbought and Total 300. Every acceleration test fails on price,
                 // since all five thresholds exceed 300, and the row stays without green.
@@ -487,7 +487,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 3500 && !player.BoughtSPPStage4Acceleration) // If the amount of coins is greater than or equal to the price of the Stage4Acceleration modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPForthStageUpgradePrice && !player.BoughtSPPStage4Acceleration) // If the amount of coins is greater than or equal to the price of the Stage4Acceleration modification box, and the player doesn't have it...
             {
                 // Example: Stages 1 to 3 bought, Total 6000. This passes at 3500 and Stage 5 is
                 // not considered, even though 6000 also covers its 5500.
@@ -495,7 +495,7 @@ public partial class SaveJson : MonoBehaviour
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
             }
 
-            else if (loadJson.Total >= 5500 && !player.BoughtSPPStage5Acceleration) // If the amount of coins is greater than or equal to the price of the Stage5Acceleration modification box, and the player doesn't have it...
+            else if (loadJson.Total >= SPPFifthStageUpgradePrice && !player.BoughtSPPStage5Acceleration) // If the amount of coins is greater than or equal to the price of the Stage5Acceleration modification box, and the player doesn't have it...
             {
                 modificationPanels.Stage5AccelerationBox.color = new Color32(0, 220, 0, 255); // Highlight the Stage5Acceleration modification box, it shows that the player can afford it, and can buy it
                 UpgradesAvailableIcon.enabled = true; // Enable the "Upgrades Available" icon
@@ -647,8 +647,8 @@ public partial class SaveJson : MonoBehaviour
 
                 if (loadJson.Total >= P47FirstStageUpgradePrice && !player.BoughtP47Stage1Speed) // If the amount of coins is greater than or equal to the price of the Stage1Speed modification box, and the player doesn't have it...
                 {
-                    // Thresholds here are the P47 price fields rather than literals, so changing a
-                    // field moves its threshold in all four P47 chains at once. The first link
+                    // Thresholds here are the P47 price fields, so changing a field moves its
+                    // threshold in all four P47 chains at once. The first link
                     // whose price Total meets and whose stage isn't bought wins; the code never
                     // compares the price fields with each other.
                     modificationPanels.Stage1SpeedBox.color = new Color32(0, 220, 0, 255); // Highlight the Stage1Speed modification box, it shows that the player can afford it, and can buy it

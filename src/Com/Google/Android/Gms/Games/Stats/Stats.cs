@@ -9,6 +9,6 @@ namespace Com.Google.Android.Gms.Games.Stats
 		/// Returns a pending result; the bool asks whether to force a reload instead of using
 		/// cached stats.
 		/// </summary>
-		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
 	}
 }
